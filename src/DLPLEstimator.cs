@@ -3,7 +3,6 @@ using Android.App;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Android.Util;
 using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;

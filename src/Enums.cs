@@ -20,4 +20,12 @@ namespace MelneRio
         Inactive = 1,
         Cancelled = 2,
     }
+
+    /// <summary>
+    /// Level of an event sent to helperlib.ErrorHandler; the screens pass 1 for Mobile.
+    /// </summary>
+    public enum ErrorLevel
+    {
+        Mobile = 1,
+    }
 }

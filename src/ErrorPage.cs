@@ -7,7 +7,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.Text;
-using Android.Text.Style;
 
 namespace MelneRio
 {

@@ -11,8 +11,6 @@ using Android.OS;
 using Android.Graphics;
 using Android.Views;
 using Android.Widget;
-using Android.Util;
-using Android.Webkit;
 using Mono.Data.Sqlite;
 using MelneRio.MASH;
 
@@ -1038,7 +1036,7 @@ namespace MelneRio
 		/// Logs the error, tagged with the device, OS version, stored user name and source screen.
 		/// It only builds the intent for ErrorPage, and the caller must start it.
 		/// </summary>
-		public static Intent ErrorHandler(int ErrorLevel, string Message, string StackTrace, Context Source, string PolicyNumber, int PaymentID)
+		public static Intent ErrorHandler(int ErrorLevel, string Message, string StackTrace, Context Source, string PolicyNumber = "", int PaymentID = 0)
 		{
 			//################################################################################################
 			//# Retrieve Mobile Device Information

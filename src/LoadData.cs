@@ -6,15 +6,12 @@ using Android;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
-using Android.Util;
 using Android.Views;
 using Android.OS;
 using Android.Widget;
 using Android.Content.PM;
 using Android.Net;
-using Android.Provider;
 using Android.Runtime;
-using Android.Webkit;
 
 using Android.Text;
 using MelneRio.MASH;
@@ -90,8 +87,8 @@ namespace MelneRio
                 else
                 {
                     MASH.MASH m = new MASH.MASH();
-                    String decryptedUID = helperlib.EncryptStringAES(uid, "<aes-password>");
-                    String decryptedPWD = helperlib.EncryptStringAES(pwd, "<aes-password>");
+                    String decryptedUID = helperlib.EncryptStringAES(uid, "YOUR_AES_PASSPHRASE");
+                    String decryptedPWD = helperlib.EncryptStringAES(pwd, "YOUR_AES_PASSPHRASE");
 
                     Policy pl = new Policy();
                     short x = 0;

@@ -4,7 +4,6 @@ using Android.App;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Android.Util;
 using Android.Content;
 using Android.Content.PM;
 using Android.Graphics;
@@ -153,7 +152,7 @@ namespace MelneRio
                         debugtrace = "PPC:006";
                         tries++;
                         debugtrace = "PPC:007";
-                        rv = mh.MakePaymentByCreditCard(helperlib.EncryptStringAES(username,"ENCRYPTION_PASSPHRASE_PLACEHOLDER"), helperlib.EncryptStringAES(cardnumber,"ENCRYPTION_PASSPHRASE_PLACEHOLDER"),helperlib.EncryptStringAES(ccexp,"ENCRYPTION_PASSPHRASE_PLACEHOLDER"), helperlib.EncryptStringAES(cvv,"ENCRYPTION_PASSPHRASE_PLACEHOLDER"), paymentamount,devicemanufacturer,androidversion);
+                        rv = mh.MakePaymentByCreditCard(helperlib.EncryptStringAES(username,"YOUR_AES_PASSPHRASE"), helperlib.EncryptStringAES(cardnumber,"YOUR_AES_PASSPHRASE"),helperlib.EncryptStringAES(ccexp,"YOUR_AES_PASSPHRASE"), helperlib.EncryptStringAES(cvv,"YOUR_AES_PASSPHRASE"), paymentamount,devicemanufacturer,androidversion);
                         debugtrace = "PPC:008";
                         tries = 99;
                     }
@@ -230,7 +229,7 @@ namespace MelneRio
                     debugtrace = "PPC:030";
                     // The policy is loaded again only after a success, so the next screen shows
                     // the updated state; on failure the original policy is passed on.
-                    pi = mh.LoadPolicyForUser(helperlib.EncryptStringAES(username, "ENCRYPTION_PASSPHRASE_PLACEHOLDER"), helperlib.EncryptStringAES(password, "ENCRYPTION_PASSPHRASE_PLACEHOLDER"));
+                    pi = mh.LoadPolicyForUser(helperlib.EncryptStringAES(username, "YOUR_AES_PASSPHRASE"), helperlib.EncryptStringAES(password, "YOUR_AES_PASSPHRASE"));
                 }
 
                 debugtrace = "PPC:031";

@@ -67,7 +67,7 @@ namespace MelneRio
 
                 // The paid-through date is shown only for active policies; any other status blanks
                 // the field.
-                if (pi.d_policytype == PolicyStatus.Active)
+                if (pi.PendingPaymentDetail.d_policystatus == PolicyStatus.Active)
                 {
                     pb_PaidThroughDate.Text = helperlib.GetReviewPaidThroughDate(paythrudate);
                 }

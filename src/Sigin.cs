@@ -7,8 +7,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using SQLite;
-using Java.IO;
 
 namespace MelneRio
 {

@@ -1,7 +1,6 @@
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Util;
 using Android.Content.PM;
 using MelneRio.Code;
 using MelneRio.MASH;

@@ -6,8 +6,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
-using Mono.Data.SqliteClient;
-using Environment = Android.OS.Environment;
 using MelneRio.MASH;
 using System.Runtime.Serialization.Json;
 using Java.Util;

@@ -29,7 +29,7 @@ namespace MelneRio.MASH {
         private bool useDefaultCredentialsSetExplicitly;
         
         public MASH() {
-            this.Url = "https://www.policy-portal.example/mash/mash.asmx";
+            this.Url = System.Environment.GetEnvironmentVariable("MASH_URL") ?? "https://www.policy-portal.example/mash/mash.asmx";
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;
