@@ -683,362 +683,362 @@ namespace MelneRio {
 			// aapt resource value: 0x7f0700a1
 			public const int zipcode = 2131165345;
 			
-			// aapt resource value: 0x7f0700ae
-			public const int AccidentChecklist_TextView_1 = 2131165358;
-			
-			// aapt resource value: 0x7f0700af
-			public const int AccidentChecklist_TextView_2 = 2131165359;
-			
-			// aapt resource value: 0x7f0700b0
-			public const int AccidentChecklist_TextView_3 = 2131165360;
-			
-			// aapt resource value: 0x7f0700b1
-			public const int AccidentChecklist_TextView_4 = 2131165361;
-			
-			// aapt resource value: 0x7f0700b2
-			public const int AccidentChecklist_TextView_5 = 2131165362;
-			
-			// aapt resource value: 0x7f0700b3
-			public const int AccidentChecklist_TextView_6 = 2131165363;
-			
-			// aapt resource value: 0x7f0700b4
-			public const int AccidentChecklist_TextView_7 = 2131165364;
-			
-			// aapt resource value: 0x7f0700b5
-			public const int AccidentChecklist_TextView_8 = 2131165365;
-			
-			// aapt resource value: 0x7f0700b6
-			public const int AccidentChecklist_TextView_9 = 2131165366;
-			
-			// aapt resource value: 0x7f0700b7
-			public const int AccidentChecklist_policy_display = 2131165367;
-			
-			// aapt resource value: 0x7f0700b8
-			public const int AccidentChecklist_policy_number = 2131165368;
-			
-			// aapt resource value: 0x7f0700b9
-			public const int Auto = 2131165369;
-			
-			// aapt resource value: 0x7f0700ba
-			public const int Border1 = 2131165370;
-			
-			// aapt resource value: 0x7f0700bb
-			public const int Border2 = 2131165371;
-			
-			// aapt resource value: 0x7f0700bc
-			public const int Border3 = 2131165372;
-			
-			// aapt resource value: 0x7f0700bd
-			public const int Border4 = 2131165373;
-			
-			// aapt resource value: 0x7f0700be
-			public const int Contactus = 2131165374;
-			
 			// aapt resource value: 0x7f0700bf
-			public const int DLPL = 2131165375;
+			public const int AccidentChecklist_TextView_1 = 2131165375;
 			
 			// aapt resource value: 0x7f0700c0
-			public const int ErrorPage_Button_Continue = 2131165376;
+			public const int AccidentChecklist_TextView_2 = 2131165376;
 			
 			// aapt resource value: 0x7f0700c1
-			public const int LINAGENCIES = 2131165377;
+			public const int AccidentChecklist_TextView_3 = 2131165377;
 			
 			// aapt resource value: 0x7f0700c2
-			public const int MakeandModel = 2131165378;
+			public const int AccidentChecklist_TextView_4 = 2131165378;
 			
 			// aapt resource value: 0x7f0700c3
-			public const int One = 2131165379;
+			public const int AccidentChecklist_TextView_5 = 2131165379;
 			
 			// aapt resource value: 0x7f0700c4
-			public const int Paybill = 2131165380;
+			public const int AccidentChecklist_TextView_6 = 2131165380;
 			
 			// aapt resource value: 0x7f0700c5
-			public const int Paymyway = 2131165381;
+			public const int AccidentChecklist_TextView_7 = 2131165381;
 			
 			// aapt resource value: 0x7f0700c6
-			public const int Policyinfo = 2131165382;
+			public const int AccidentChecklist_TextView_8 = 2131165382;
 			
 			// aapt resource value: 0x7f0700c7
-			public const int Proof = 2131165383;
+			public const int AccidentChecklist_TextView_9 = 2131165383;
 			
 			// aapt resource value: 0x7f0700c8
-			public const int Sigin_RelativeLayout_Loading = 2131165384;
+			public const int AccidentChecklist_policy_display = 2131165384;
 			
 			// aapt resource value: 0x7f0700c9
-			public const int Signin_Button_Cancel = 2131165385;
+			public const int AccidentChecklist_policy_number = 2131165385;
 			
 			// aapt resource value: 0x7f0700ca
-			public const int Signin_Button_Forgoten = 2131165386;
+			public const int Auto = 2131165386;
 			
 			// aapt resource value: 0x7f0700cb
-			public const int Signin_Button_NewUserMaintenance = 2131165387;
+			public const int Border1 = 2131165387;
 			
 			// aapt resource value: 0x7f0700cc
-			public const int Signin_Button_Signin = 2131165388;
+			public const int Border2 = 2131165388;
 			
 			// aapt resource value: 0x7f0700cd
-			public const int Signin_EditText_Password = 2131165389;
+			public const int Border3 = 2131165389;
 			
 			// aapt resource value: 0x7f0700ce
-			public const int Signin_EditText_Username = 2131165390;
+			public const int Border4 = 2131165390;
 			
 			// aapt resource value: 0x7f0700cf
-			public const int Signin_TextView_Loading = 2131165391;
+			public const int Contactus = 2131165391;
 			
 			// aapt resource value: 0x7f0700d0
-			public const int Signin_TitleText = 2131165392;
+			public const int DLPL = 2131165392;
 			
 			// aapt resource value: 0x7f0700d1
-			public const int Signin_textview_nopolicy = 2131165393;
+			public const int ErrorPage_Button_Continue = 2131165393;
 			
 			// aapt resource value: 0x7f0700d2
-			public const int Start = 2131165394;
+			public const int LINAGENCIES = 2131165394;
 			
 			// aapt resource value: 0x7f0700d3
-			public const int Toaccident = 2131165395;
+			public const int MakeandModel = 2131165395;
 			
 			// aapt resource value: 0x7f0700d4
-			public const int UserMaintenance_Button_Maintenance_Cancel = 2131165396;
+			public const int One = 2131165396;
 			
 			// aapt resource value: 0x7f0700d5
-			public const int UserMaintenance_Button_Save = 2131165397;
+			public const int Paybill = 2131165397;
 			
 			// aapt resource value: 0x7f0700d6
-			public const int UserMaintenance_EditText_DL = 2131165398;
+			public const int Paymyway = 2131165398;
 			
 			// aapt resource value: 0x7f0700d7
-			public const int UserMaintenance_EditText_Password = 2131165399;
+			public const int Policyinfo = 2131165399;
 			
 			// aapt resource value: 0x7f0700d8
-			public const int UserMaintenance_EditText_Policy = 2131165400;
+			public const int Proof = 2131165400;
 			
 			// aapt resource value: 0x7f0700d9
-			public const int UserMaintenance_EditText_Username = 2131165401;
+			public const int Sigin_RelativeLayout_Loading = 2131165401;
 			
 			// aapt resource value: 0x7f0700da
-			public const int UserMaintenance_EditText_Verify = 2131165402;
+			public const int Signin_Button_Cancel = 2131165402;
 			
 			// aapt resource value: 0x7f0700db
-			public const int UserMaintenance_EditText_Zip = 2131165403;
+			public const int Signin_Button_Forgoten = 2131165403;
 			
 			// aapt resource value: 0x7f0700dc
-			public const int UserMaintenance_RelativeLayout_Loading = 2131165404;
+			public const int Signin_Button_NewUserMaintenance = 2131165404;
 			
 			// aapt resource value: 0x7f0700dd
-			public const int UserMaintenance_TextView_Loading = 2131165405;
+			public const int Signin_Button_Signin = 2131165405;
 			
 			// aapt resource value: 0x7f0700de
-			public const int UserMaintenance_TitleText = 2131165406;
+			public const int Signin_EditText_Password = 2131165406;
 			
 			// aapt resource value: 0x7f0700df
-			public const int billpay_button_review_payment = 2131165407;
+			public const int Signin_EditText_Username = 2131165407;
 			
 			// aapt resource value: 0x7f0700e0
-			public const int billpay_datepicker_pay_thru_date = 2131165408;
+			public const int Signin_TextView_Loading = 2131165408;
 			
 			// aapt resource value: 0x7f0700e1
-			public const int billpay_edittext_cc_cvv = 2131165409;
+			public const int Signin_TitleText = 2131165409;
 			
 			// aapt resource value: 0x7f0700e2
-			public const int billpay_edittext_cc_exp_month = 2131165410;
+			public const int Signin_textview_nopolicy = 2131165410;
 			
 			// aapt resource value: 0x7f0700e3
-			public const int billpay_edittext_cc_exp_year = 2131165411;
+			public const int Start = 2131165411;
 			
 			// aapt resource value: 0x7f0700e4
-			public const int billpay_edittext_cc_number = 2131165412;
+			public const int Toaccident = 2131165412;
 			
 			// aapt resource value: 0x7f0700e5
-			public const int billpay_edittext_pay_an_amount = 2131165413;
+			public const int UserMaintenance_Button_Maintenance_Cancel = 2131165413;
 			
 			// aapt resource value: 0x7f0700e6
-			public const int billpay_spinner_select_installment = 2131165414;
+			public const int UserMaintenance_Button_Save = 2131165414;
 			
 			// aapt resource value: 0x7f0700e7
-			public const int billpay_spinner_select_pay_my_way = 2131165415;
+			public const int UserMaintenance_EditText_DL = 2131165415;
 			
 			// aapt resource value: 0x7f0700e8
-			public const int billpay_textview_cc_expdate = 2131165416;
+			public const int UserMaintenance_EditText_Password = 2131165416;
 			
 			// aapt resource value: 0x7f0700e9
-			public const int billpay_textview_cc_expdate_slash = 2131165417;
+			public const int UserMaintenance_EditText_Policy = 2131165417;
 			
 			// aapt resource value: 0x7f0700ea
-			public const int billpay_textview_cc_message = 2131165418;
+			public const int UserMaintenance_EditText_Username = 2131165418;
 			
 			// aapt resource value: 0x7f0700eb
-			public const int billpay_textview_cc_number_header = 2131165419;
+			public const int UserMaintenance_EditText_Verify = 2131165419;
 			
 			// aapt resource value: 0x7f0700ec
-			public const int billpay_textview_cc_seccode = 2131165420;
+			public const int UserMaintenance_EditText_Zip = 2131165420;
 			
 			// aapt resource value: 0x7f0700ed
-			public const int billpay_textview_new_expiration_date = 2131165421;
+			public const int UserMaintenance_RelativeLayout_Loading = 2131165421;
 			
 			// aapt resource value: 0x7f0700ee
-			public const int billpay_textview_pay_an_amount_header = 2131165422;
+			public const int UserMaintenance_TextView_Loading = 2131165422;
 			
 			// aapt resource value: 0x7f0700ef
-			public const int billpay_textview_pay_an_amount_minimum = 2131165423;
+			public const int UserMaintenance_TitleText = 2131165423;
 			
 			// aapt resource value: 0x7f0700f0
-			public const int billpay_textview_pay_thru_date_amount = 2131165424;
+			public const int billpay_button_review_payment = 2131165424;
 			
 			// aapt resource value: 0x7f0700f1
-			public const int billpay_textview_pay_thru_date_header = 2131165425;
+			public const int billpay_datepicker_pay_thru_date = 2131165425;
 			
 			// aapt resource value: 0x7f0700f2
-			public const int billpay_textview_policy_status_message = 2131165426;
+			public const int billpay_edittext_cc_cvv = 2131165426;
 			
 			// aapt resource value: 0x7f0700f3
-			public const int billpay_textview_select_installment_header = 2131165427;
+			public const int billpay_edittext_cc_exp_month = 2131165427;
 			
 			// aapt resource value: 0x7f0700f4
-			public const int bottomMiddle = 2131165428;
+			public const int billpay_edittext_cc_exp_year = 2131165428;
 			
 			// aapt resource value: 0x7f0700f5
-			public const int bottombottom = 2131165429;
+			public const int billpay_edittext_cc_number = 2131165429;
 			
 			// aapt resource value: 0x7f0700f6
-			public const int bottombottom2 = 2131165430;
+			public const int billpay_edittext_pay_an_amount = 2131165430;
 			
 			// aapt resource value: 0x7f0700f7
-			public const int bottommiddle2 = 2131165431;
+			public const int billpay_spinner_select_installment = 2131165431;
 			
 			// aapt resource value: 0x7f0700f8
-			public const int bottomtop = 2131165432;
+			public const int billpay_spinner_select_pay_my_way = 2131165432;
 			
 			// aapt resource value: 0x7f0700f9
-			public const int btnCallNow = 2131165433;
+			public const int billpay_textview_cc_expdate = 2131165433;
 			
 			// aapt resource value: 0x7f0700fa
-			public const int buttonDone = 2131165434;
+			public const int billpay_textview_cc_expdate_slash = 2131165434;
 			
 			// aapt resource value: 0x7f0700fb
-			public const int callus = 2131165435;
+			public const int billpay_textview_cc_message = 2131165435;
 			
 			// aapt resource value: 0x7f0700fc
-			public const int dlp = 2131165436;
+			public const int billpay_textview_cc_number_header = 2131165436;
 			
 			// aapt resource value: 0x7f0700fd
-			public const int imageone = 2131165437;
+			public const int billpay_textview_cc_seccode = 2131165437;
 			
 			// aapt resource value: 0x7f0700fe
-			public const int insuredname = 2131165438;
+			public const int billpay_textview_new_expiration_date = 2131165438;
 			
 			// aapt resource value: 0x7f0700ff
-			public const int layoutcontrol_driverholder = 2131165439;
+			public const int billpay_textview_pay_an_amount_header = 2131165439;
 			
 			// aapt resource value: 0x7f070100
-			public const int layoutcontrol_vehicleholder = 2131165440;
+			public const int billpay_textview_pay_an_amount_minimum = 2131165440;
 			
 			// aapt resource value: 0x7f070101
-			public const int linearlayout_driverrows = 2131165441;
+			public const int billpay_textview_pay_thru_date_amount = 2131165441;
 			
 			// aapt resource value: 0x7f070102
-			public const int linearlayout_vehiclerows = 2131165442;
+			public const int billpay_textview_pay_thru_date_header = 2131165442;
 			
 			// aapt resource value: 0x7f070103
-			public const int message = 2131165443;
+			public const int billpay_textview_policy_status_message = 2131165443;
 			
 			// aapt resource value: 0x7f070104
-			public const int mpm1 = 2131165444;
+			public const int billpay_textview_select_installment_header = 2131165444;
 			
 			// aapt resource value: 0x7f070105
-			public const int mpm2 = 2131165445;
+			public const int bottomMiddle = 2131165445;
 			
 			// aapt resource value: 0x7f070106
-			public const int mpm3 = 2131165446;
+			public const int bottombottom = 2131165446;
 			
 			// aapt resource value: 0x7f070107
-			public const int nopayment = 2131165447;
+			public const int bottombottom2 = 2131165447;
 			
 			// aapt resource value: 0x7f070108
-			public const int pb_AmountDueHeader = 2131165448;
+			public const int bottommiddle2 = 2131165448;
 			
 			// aapt resource value: 0x7f070109
-			public const int pb_ButtonBack = 2131165449;
+			public const int bottomtop = 2131165449;
 			
 			// aapt resource value: 0x7f07010a
-			public const int pb_PaidThroughDate = 2131165450;
+			public const int btnCallNow = 2131165450;
 			
 			// aapt resource value: 0x7f07010b
-			public const int pb_PaymentButton = 2131165451;
+			public const int buttonDone = 2131165451;
 			
 			// aapt resource value: 0x7f07010c
-			public const int pb_PaymentMethod = 2131165452;
+			public const int callus = 2131165452;
 			
 			// aapt resource value: 0x7f07010d
-			public const int pi_ButtonMakePayment = 2131165453;
+			public const int dlp = 2131165453;
 			
 			// aapt resource value: 0x7f07010e
-			public const int pi_Cancellation = 2131165454;
+			public const int imageone = 2131165454;
 			
 			// aapt resource value: 0x7f07010f
-			public const int pi_EFT = 2131165455;
+			public const int insuredname = 2131165455;
 			
 			// aapt resource value: 0x7f070110
-			public const int pi_EffectiveDate = 2131165456;
+			public const int layoutcontrol_driverholder = 2131165456;
 			
 			// aapt resource value: 0x7f070111
-			public const int pi_ExpirationDate = 2131165457;
+			public const int layoutcontrol_vehicleholder = 2131165457;
 			
 			// aapt resource value: 0x7f070112
-			public const int pi_MonthlyPayment = 2131165458;
+			public const int linearlayout_driverrows = 2131165458;
 			
 			// aapt resource value: 0x7f070113
-			public const int pi_PolicyNumber = 2131165459;
+			public const int linearlayout_vehiclerows = 2131165459;
 			
 			// aapt resource value: 0x7f070114
-			public const int pi_PrimaryInsured = 2131165460;
+			public const int message = 2131165460;
 			
 			// aapt resource value: 0x7f070115
-			public const int pii_num = 2131165461;
+			public const int mpm1 = 2131165461;
 			
 			// aapt resource value: 0x7f070116
-			public const int pii_pin = 2131165462;
+			public const int mpm2 = 2131165462;
 			
 			// aapt resource value: 0x7f070117
-			public const int pii_title = 2131165463;
+			public const int mpm3 = 2131165463;
 			
 			// aapt resource value: 0x7f070118
-			public const int plp = 2131165464;
+			public const int nopayment = 2131165464;
 			
 			// aapt resource value: 0x7f070119
-			public const int rp_PaymentMessage = 2131165465;
+			public const int pb_AmountDueHeader = 2131165465;
 			
 			// aapt resource value: 0x7f07011a
-			public const int selectpolicy_textview_insured_name = 2131165466;
+			public const int pb_ButtonBack = 2131165466;
 			
 			// aapt resource value: 0x7f07011b
-			public const int selectpolicy_textview_policynumber = 2131165467;
+			public const int pb_PaidThroughDate = 2131165467;
 			
 			// aapt resource value: 0x7f07011c
-			public const int thumbdown = 2131165468;
+			public const int pb_PaymentButton = 2131165468;
 			
 			// aapt resource value: 0x7f07011d
-			public const int thumbup = 2131165469;
+			public const int pb_PaymentMethod = 2131165469;
 			
 			// aapt resource value: 0x7f07011e
-			public const int title = 2131165470;
+			public const int pi_ButtonMakePayment = 2131165470;
 			
 			// aapt resource value: 0x7f07011f
-			public const int title_bar = 2131165471;
+			public const int pi_Cancellation = 2131165471;
 			
 			// aapt resource value: 0x7f070120
-			public const int tvdates = 2131165472;
+			public const int pi_EFT = 2131165472;
 			
 			// aapt resource value: 0x7f070121
-			public const int txtCustomerName = 2131165473;
+			public const int pi_EffectiveDate = 2131165473;
 			
 			// aapt resource value: 0x7f070122
-			public const int txtPolicyNumber = 2131165474;
+			public const int pi_ExpirationDate = 2131165474;
 			
 			// aapt resource value: 0x7f070123
-			public const int vehicle_list = 2131165475;
+			public const int pi_MonthlyPayment = 2131165475;
 			
 			// aapt resource value: 0x7f070124
-			public const int viewLoading = 2131165476;
+			public const int pi_PolicyNumber = 2131165476;
+			
+			// aapt resource value: 0x7f070125
+			public const int pi_PrimaryInsured = 2131165477;
+			
+			// aapt resource value: 0x7f070126
+			public const int pii_num = 2131165478;
+			
+			// aapt resource value: 0x7f070127
+			public const int pii_pin = 2131165479;
+			
+			// aapt resource value: 0x7f070128
+			public const int pii_title = 2131165480;
+			
+			// aapt resource value: 0x7f070129
+			public const int plp = 2131165481;
+			
+			// aapt resource value: 0x7f07012a
+			public const int rp_PaymentMessage = 2131165482;
+			
+			// aapt resource value: 0x7f07012b
+			public const int selectpolicy_textview_insured_name = 2131165483;
+			
+			// aapt resource value: 0x7f07012c
+			public const int selectpolicy_textview_policynumber = 2131165484;
+			
+			// aapt resource value: 0x7f07012d
+			public const int thumbdown = 2131165485;
+			
+			// aapt resource value: 0x7f07012e
+			public const int thumbup = 2131165486;
+			
+			// aapt resource value: 0x7f07012f
+			public const int title = 2131165487;
+			
+			// aapt resource value: 0x7f070130
+			public const int title_bar = 2131165488;
+			
+			// aapt resource value: 0x7f070131
+			public const int tvdates = 2131165489;
+			
+			// aapt resource value: 0x7f070132
+			public const int txtCustomerName = 2131165490;
+			
+			// aapt resource value: 0x7f070133
+			public const int txtPolicyNumber = 2131165491;
+			
+			// aapt resource value: 0x7f070134
+			public const int vehicle_list = 2131165492;
+			
+			// aapt resource value: 0x7f070135
+			public const int viewLoading = 2131165493;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

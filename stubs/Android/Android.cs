@@ -707,7 +707,7 @@ namespace Android.Widget
 
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
 
-        public int SelectedItemPosition { get; private set; } = -1;
+        public int SelectedItemPosition { get; internal set; } = -1;
 
         /// <summary>
         /// ItemSelected fires only when the position changes.
@@ -717,7 +717,12 @@ namespace Android.Widget
             if (position == SelectedItemPosition)
                 return;
             SelectedItemPosition = position;
-            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(position));
+            Selected();
+        }
+
+        internal void Selected()
+        {
+            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(SelectedItemPosition));
         }
     }
 
@@ -730,7 +735,8 @@ namespace Android.Widget
         }
 
         /// <summary>
-        /// As on a phone, a new adapter selects its first item once the screen has been laid out.
+        /// As on a phone, a new adapter selects its first item, and ItemSelected tells of it once
+        /// the screen has been laid out.
         /// </summary>
         public ArrayAdapter Adapter
         {
@@ -738,8 +744,9 @@ namespace Android.Widget
             set
             {
                 adapter = value;
+                SelectedItemPosition = value.Items.Count > 0 ? 0 : -1;
                 if (value.Items.Count > 0)
-                    Device.Post(() => Select(0));
+                    Device.Post(Selected);
             }
         }
     }

@@ -402,10 +402,10 @@ namespace Android
                         "  (" + string.Join(" | ", ((Spinner)v).Adapter.Items) + ")";
                 else if (v is DatePicker)
                     value = ((DatePicker)v).Year + "-" + (((DatePicker)v).Month + 1) + "-" + ((DatePicker)v).DayOfMonth;
-                else if (v.Id == 0)
-                    continue;
+                else if (v is ImageView && v.Id != 0)
+                    value = "(image)";
                 else
-                    value = "";
+                    continue;
                 string name = v.Id != 0 ? ResourceName("Id", v.Id) : v.GetType().Name;
                 sb.Append("  " + name + ": " + value + (v.Enabled ? "" : " [disabled]") + "\n");
             }
