@@ -41,7 +41,7 @@ namespace Android
 
         internal static string AppDirectory
         {
-            get { return Path.GetDirectoryName(App.Location); }
+            get { return Path.GetDirectoryName(new Uri(App.CodeBase).LocalPath); }
         }
 
         public static Activity Top
