@@ -275,15 +275,19 @@ namespace MelneRio.Tests
             Assert.Equal(new[] { "tel:8005550100" }, Device.Opened);
         }
 
+        static string Miles()
+        {
+            return Device.Text("mpm1") + Device.Text("mpm2") + Device.Text("mpm3");
+        }
+
         [Fact]
         public void MileageEstimatorCountsAndDialsTheAgency()
         {
             App.Open(typeof(DLPLEstimator), Policies.Car());
-            Func<string> miles = () => Device.Text("mpm1") + Device.Text("mpm2") + Device.Text("mpm3");
-            Assert.Equal("250", miles());
+            Assert.Equal("250", Miles());
             Assert.Equal(new[] { "11%", "21%" }, new[] { Device.Text("dlp"), Device.Text("plp") });
             Device.Tap("thumbup");
-            Assert.Equal("275", miles());
+            Assert.Equal("275", Miles());
             Device.Tap("callus");
             Assert.Equal(new[] { "tel:702 5550142" }, Device.Opened);
             Assert.Equal("Call your agent to start - (702) 555-0142", Device.Text("callus"));
@@ -295,18 +299,18 @@ namespace MelneRio.Tests
             App.Open(typeof(DLPLEstimator), Policies.Car());
             for (int i = 0; i < 23; i++)
                 Device.Tap("thumbup");
-            Assert.Equal("825", Device.Text("mpm1") + Device.Text("mpm2") + Device.Text("mpm3"));
+            Assert.Equal("825", Miles());
             Assert.NotEqual("0%", Device.Text("plp"));
             Device.Tap("thumbup");
             Assert.Equal(new[] { "0%", "0%" }, new[] { Device.Text("dlp"), Device.Text("plp") });
             for (int i = 0; i < 7; i++)
                 Device.Tap("thumbup");
-            Assert.Equal("999", Device.Text("mpm1") + Device.Text("mpm2") + Device.Text("mpm3"));
+            Assert.Equal("999", Miles());
             Device.Tap("thumbdown");
-            Assert.Equal("975", Device.Text("mpm1") + Device.Text("mpm2") + Device.Text("mpm3"));
+            Assert.Equal("975", Miles());
             for (int i = 0; i < 40; i++)
                 Device.Tap("thumbdown");
-            Assert.Equal("000", Device.Text("mpm1") + Device.Text("mpm2") + Device.Text("mpm3"));
+            Assert.Equal("000", Miles());
         }
 
         [Fact]
