@@ -87,9 +87,8 @@ namespace MelneRio
                     datepicker_pay_thru_date.Visibility = ViewStates.Invisible;
                     textview_pay_thru_date_amount.Visibility = ViewStates.Invisible;
                     break;
-                // Pay-thru-date mode keeps the current payment_amount until the date picker fires.
-                // The through-date label is hidden, and pay_thru_date is not updated from the
-                // picker.
+                // Pay-thru-date mode keeps the current payment_amount and pay_thru_date until the
+                // date picker fires. The through-date label is hidden.
                 case 2: //Pay thru a specific date
                     textview_select_installment_header.Visibility = ViewStates.Invisible;
                     spinner_select_installment.Visibility = ViewStates.Invisible;
@@ -445,6 +444,7 @@ namespace MelneRio
                         // In pay-through-date mode the amount follows from the date; the result is
                         // cast to int, so any fractional part is dropped.
                         payment_amount = (int)helperlib.GetPaymentAmountBasedOnPayThruDate(pi.PendingPaymentDetail, _tmpdate);
+                        pay_thru_date = _tmpdate;
                         textview_pay_thru_date_amount.Text = helperlib.GetPaymentAmountText(payment_amount);
 
                     })

@@ -167,6 +167,10 @@ namespace MelneRio.Tests
             Device.Pick("billpay_spinner_select_pay_my_way", 2);
             Device.Date("billpay_datepicker_pay_thru_date", 2027, 2, 21);
             Assert.Equal("Your payment amount will be " + 205.ToString("c"), Device.Text("billpay_textview_pay_thru_date_amount"));
+            EnterCard("4111111111111111", "12", (DateTime.Now.Year + 2).ToString(), "123");
+            Device.Tap("billpay_button_review_payment");
+            App.Is("ReviewPayment");
+            Assert.Equal("Paid Through: " + Short(2027, 2, 21) + " 11:59:59 PM", Device.Text("pb_PaidThroughDate"));
         }
 
         [Fact]
