@@ -13,7 +13,7 @@ public class CreditCard
     /// Provides optional validation patterns for credit cards.
     /// </summary>
     private static List<string> CreditCardPatterns = new List<string>{
-                @"^(4\d{12})|(4\d{15})$",         // Visa          
+                @"^(4\d{12}|4\d{15})$",           // Visa          
                 @"^5[1-5][0-9]{14}$",             // Mastercard
                 @"^6(?:011|5[0-9]{2})[0-9]{12}$", // Discover
                 @"^3[47][0-9]{13}$"               // Amex

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Xml;
 using System.Data;
+using System.Globalization;
 using System.Text;
 using System.Xml.Serialization;
 using System.Collections.Generic;
@@ -83,13 +84,14 @@ namespace MelneRio
 
 			string sql = "SELECT UserName, Password FROM Users WHERE UsersID=1";
 			
+			using (conn)
 			using (var c = conn.CreateCommand()) {
 				c.CommandText = sql;
 				c.CommandType = CommandType.Text;
 				
 				conn.Open();
 				
-				var r = c.ExecuteReader ();
+				using (var r = c.ExecuteReader ())
 				
 				while (r.Read()) {
 					uname = (string)r["UserName"];
@@ -133,6 +135,7 @@ namespace MelneRio
 			
 			string sql = "UPDATE Users SET UserName = @UserName, Password = @Password WHERE UsersID=1";
 			
+			using (conn)
 			using (var c = conn.CreateCommand()) {
 				c.CommandText = sql;
 				c.CommandType = CommandType.Text;
@@ -302,6 +305,7 @@ namespace MelneRio
 			
 			if (policydetail.IsPaymentDue)
 			{
+				policydetail.NewExpDate = new DateTime();
 				DateTime ExpDateMonthEnd;
 				ExpDateMonthEnd = new DateTime();
 				DateTime[] MonthEnd = new DateTime[13];
@@ -394,8 +398,7 @@ namespace MelneRio
 				}
 				
 				// No band matched, for example a remainder of zero or less, or more than the
-				// 12-month total. NewExpDate is not reset on entry, so this test only catches that
-				// case when it still held the default date.
+				// 12-month total. NewExpDate was reset above, so it still holds the default date.
 				if (policydetail.NewExpDate == DateTime.Parse("1/1/0001"))
 				{
 					policydetail.NewExpDate = DateTime.Now;
@@ -530,7 +533,7 @@ namespace MelneRio
 		/// </summary>
 		private static DateTime OneSecondTilMidnight(DateTime value)
 		{
-			DateTime filteredDate = DateTime.Parse(value.Month.ToString() + "/" + value.Day.ToString() + "/" + value.Year.ToString());
+			DateTime filteredDate = DateTime.Parse(value.Month.ToString() + "/" + value.Day.ToString() + "/" + value.Year.ToString(), CultureInfo.InvariantCulture);
 			filteredDate = filteredDate.AddHours(23);
 			filteredDate = filteredDate.AddMinutes(59);
 			filteredDate = filteredDate.AddSeconds(59);
@@ -600,8 +603,8 @@ namespace MelneRio
 		/// </summary>
 		public static bool ValidateRoutingNumber(int routingNumber)
 		{
-			// Routing numbers must have 9 digits
-			if (routingNumber < 100000000)
+			// Routing numbers must have 9 digits, the leading ones may be zero
+			if (routingNumber < 0)
 				return false;
 			if (routingNumber > 999999999)
 				return false;
@@ -934,7 +937,7 @@ namespace MelneRio
 			try
 			{
 				int monthdays = DateTime.DaysInMonth(expyear, expmonth);
-				DateTime filteredDate = DateTime.Parse(expmonth.ToString() + "/" + monthdays.ToString() + "/" + expyear.ToString());
+				DateTime filteredDate = DateTime.Parse(expmonth.ToString() + "/" + monthdays.ToString() + "/" + expyear.ToString(), CultureInfo.InvariantCulture);
 				if (filteredDate >= DateTime.Now)
 				{
 					list.Add ("IsValidCreditCardMonth", true);
@@ -1008,11 +1011,12 @@ namespace MelneRio
 		/// </summary>
 		public static Color GetColor(string HexCode)
 		{
-			// Reads the pairs at positions 1, 3 and 5 after the '#' as red, green and blue. The
-			// result is always fully opaque, and the string needs at least seven characters.
-			int r = Convert.ToInt32(HexCode.Substring(1, 2), 16);
-			int g = Convert.ToInt32(HexCode.Substring(3, 2), 16);
-			int b = Convert.ToInt32(HexCode.Substring(5, 2), 16);
+			// Reads the last three pairs as red, green and blue, so the alpha pair in front of
+			// "#FF4EAB87" is skipped. The result is always fully opaque, and the string needs at
+			// least seven characters.
+			int r = Convert.ToInt32(HexCode.Substring(HexCode.Length - 6, 2), 16);
+			int g = Convert.ToInt32(HexCode.Substring(HexCode.Length - 4, 2), 16);
+			int b = Convert.ToInt32(HexCode.Substring(HexCode.Length - 2, 2), 16);
 			
 			return Color.Rgb(r, g, b);
 		}

@@ -223,8 +223,9 @@ namespace MelneRio.Code
             Boolean b = false;
             Mono.Data.Sqlite.SqliteConnection connection = helperlib.GetConnection();
 
-            String selectSQLQuery = "SELECT PolicyID, DislayValue, PolicyNumber, EffDate, ExpDate, StatusID, IsEFT, PaymentAmount, LastUpdateDateTimeString, HomeTimeZone, d_policy_id, d_policyimage_num FROM Policy";
+            String selectSQLQuery = "SELECT PolicyID, DisplayValue, PolicyNumber, EffDate, ExpDate, StatusID, IsEFT, PaymentAmount, PaidInFullAmount, LastUpdateDateTimeString, HomeTimeZone, d_policy_id, d_policyimage_num FROM Policy";
 
+            using (connection)
             using (Mono.Data.Sqlite.SqliteCommand command = connection.CreateCommand())
             {
                 command.CommandText = selectSQLQuery;
@@ -234,7 +235,7 @@ namespace MelneRio.Code
                 // query runs.
                 connection.Open();
 
-                Mono.Data.Sqlite.SqliteDataReader reader = command.ExecuteReader();
+                using (Mono.Data.Sqlite.SqliteDataReader reader = command.ExecuteReader())
 
                 while (reader.Read())
                 {
@@ -247,7 +248,7 @@ namespace MelneRio.Code
                     ExpDate = DateTime.Parse((string)reader["ExpDate"]);
                     // Each cast assumes the column holds exactly that CLR type. Any other type
                     // throws InvalidCastException.
-                    PolicyStatusID = ((PolicyStatus)reader["PolicyStatusID"]);
+                    PolicyStatusID = ((PolicyStatus)reader["StatusID"]);
                     IsEFT = ((bool)reader["IsEFT"]);
                     PaymentAmount = ((int)reader["PaymentAmount"]);
                     PaidInFullAmount = ((int)reader["PaidInFullAmount"]);
@@ -255,6 +256,7 @@ namespace MelneRio.Code
                     HomeTimeZone = ((decimal)reader["HomeTimeZone"]);
                     d_policy_id = ((int)reader["d_policy_id"]);
                     d_policyimage_num = ((int)reader["d_policyimage_num"]);
+                    b = true;
                 }
 
             }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
 using MelneRio.MASH;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -13,6 +15,23 @@ namespace MelneRio.Tests
     public class RulesTests
     {
         static readonly DateTime Postmark = new DateTime(2027, 3, 5, 14, 10, 0);
+
+        /// <summary>
+        /// Runs the check on a device set to a day-first date culture.
+        /// </summary>
+        static void DayFirst(Action check)
+        {
+            CultureInfo was = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+            try
+            {
+                check();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = was;
+            }
+        }
 
         [Fact]
         public void PayThroughDateFollowsTheMonthBands()
@@ -30,6 +49,7 @@ namespace MelneRio.Tests
         public void PayThroughDateFailsWithNoBandOrNothingDue()
         {
             var detail = Policies.Detail();
+            helperlib.GetPaymentThruDateByPaymentAmount(detail, Postmark, 275);
             helperlib.GetPaymentThruDateByPaymentAmount(detail, Postmark, 5);
             Assert.False(detail.NewExpDatePassedValidation);
 
@@ -48,7 +68,7 @@ namespace MelneRio.Tests
             detail = Policies.Detail();
             detail.DaysLapsed = 5;
             detail.IsOnProbation = true;
-            Assert.Equal(new DateTime(2027, 4, 5, 23, 59, 59), helperlib.GetPaymentThruDateByPaymentAmount(detail, Postmark, 275));
+            DayFirst(() => Assert.Equal(new DateTime(2027, 4, 5, 23, 59, 59), helperlib.GetPaymentThruDateByPaymentAmount(detail, Postmark, 275)));
         }
 
         [Fact]
@@ -74,7 +94,7 @@ namespace MelneRio.Tests
         [Fact]
         public void CardExpiryAndSecurityCodeChecks()
         {
-            Assert.True(helperlib.ValidateCreditCardExpDate(12, DateTime.Now.Year + 1)["IsValidCreditCardMonth"]);
+            DayFirst(() => Assert.True(helperlib.ValidateCreditCardExpDate(12, DateTime.Now.Year + 1)["IsValidCreditCardMonth"]));
             Assert.False(helperlib.ValidateCreditCardExpDate(1, DateTime.Now.Year - 1)["IsValidCreditCardYear"]);
             Assert.False(helperlib.ValidateCreditCardExpDate(13, DateTime.Now.Year + 1)["IsValidCreditCardMonth"]);
             Assert.False(helperlib.ValidateCreditCardCVV("12"));
@@ -187,6 +207,7 @@ namespace MelneRio.Tests
         [InlineData("6011111111111117", true, "Discover")]
         [InlineData("378282246310005", false, "American Express")]
         [InlineData("4111111111111112", false, "INVALID")]
+        [InlineData("41111111111114", false, "INVALID")]
         [InlineData("1234567890123456", false, "INVALID")]
         public void CardNumbersAreTypedAndLuhnChecked(string number, bool valid, string desc)
         {
