@@ -100,10 +100,9 @@ namespace MelneRio
 
                         var tvaddress1 = new TextView(this);
                         var a1 = ag.Address1;
-                        // The part from the space before "#" onward is cut off for the map query
-                        // only; "12 Main St #4" gives "12 Main St". A "#" at index 0 makes
-                        // Substring get a length of -1 and throw.
-                        if (a1.Contains("#")) a1 = a1.Substring(0, a1.IndexOf("#") - 1);
+                        // The part from "#" onward is cut off for the map query only; "12 Main
+                        // St #4" gives "12 Main St ", trimmed below.
+                        if (a1.Contains("#")) a1 = a1.Substring(0, a1.IndexOf("#"));
                         // The on-screen line shows the full Address1, suite number included.
                         tvaddress1.SetText(Android.Text.Html.FromHtml(ag.Address1), TextView.BufferType.Normal);
                         tvaddress1.SetPadding(15, 0, 5, 0);
@@ -140,7 +139,7 @@ namespace MelneRio
                         // "+" in front; "N Main Ave, Austin" becomes "North+Main+Avenue,+Austin".
                         // The order matters: "+Blvd." is tried before "+Blvd" so the period is
                         // dropped.
-                        mapaddress = mapaddress.Replace(" ", "+").Replace("+E+", "+East+").Replace("+W+", "+West+").Replace("+N+", "+North+").Replace("+S+", "+South+").Replace("+Blvd.", "+Boulevard").Replace("+Blvd", "+Boulevard").Replace("+Ave.", "+Avenue").Replace("+Ave,", "+Avenue,").Replace("+Pkwy.", "+Parkway").Replace("+Pkwy,", "+Parkway,").Replace("+St.", "+Street").Replace("+St,", "+Street,");
+                        mapaddress = mapaddress.Replace(" ", "+").Replace("+E+", "+East+").Replace("+W+", "+West+").Replace("+N+", "+North+").Replace("+S+", "+South+").Replace("+Blvd.", "+Boulevard").Replace("+Blvd", "+Boulevard").Replace("+Ave.", "+Avenue").Replace("+Ave,", "+Avenue,").Replace("+Pkwy.", "+Parkway").Replace("+Pkwy,", "+Parkway,").Replace("+St.,", "+Street,").Replace("+St,", "+Street,");
 
                         var l3 = new LinearLayout(this);
 

@@ -93,9 +93,10 @@ namespace MelneRio
                     Policy pl = new Policy();
                     short x = 0;
                     Boolean Success = false;
+                    Exception error = null;
 
                     // The service is tried up to three times. A success sets x to 99, which ends
-                    // the loop. An exception is ignored so the next attempt can run.
+                    // the loop. An exception is kept so the next attempt can run.
                     while (x < 3)
                     {
                         try
@@ -105,20 +106,21 @@ namespace MelneRio
                             Success = true;
                             x = 99;
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            error = ex;
                         }
                     }
 
                     // The sign-in is rejected if there is no policy number, if every attempt
-                    // failed, or if the policy id is 0. All three cases show the same
-                    // invalid-credentials message.
+                    // failed, or if the policy id is 0. A failed call shows the last error, the
+                    // other two cases the invalid-credentials message.
                     if ((pl.PolicyNumber == String.Empty) || (Success == false) || (pl.d_policy_id ==0))
                     {
                         Intent IError = new Intent();
                         IError.SetClass(this, typeof(Sigin));
                         IError.AddFlags(ActivityFlags.NewTask);
-                        IError.PutExtra("message", "Invalid Username or Password");
+                        IError.PutExtra("message", Success ? "Invalid Username or Password" : error.Message);
                         m = null;
                         StartActivity(IError);
                         IError.Dispose();

@@ -211,69 +211,72 @@ namespace MelneRio
                             // The ID card screen finds the vehicle by VIN and gets source "P";
                             // request code 1 lets its restart result come back to
                             // OnActivityResult.
-                            if (!pi.Cancelled) { pi_idbutton.Click += handler00 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.AddFlags(ActivityFlags.NewTask); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh00.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
+                            if (!pi.Cancelled) { pi_idbutton.Click += handler00 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh00.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                         case 1:
                             veh01 = v;
-                            if (!pi.Cancelled) { pi_idbutton.Click += handler01 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.AddFlags(ActivityFlags.NewTask); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh01.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
+                            if (!pi.Cancelled) { pi_idbutton.Click += handler01 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh01.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                         case 2:
                             veh02 = v;
-                            if (!pi.Cancelled) { pi_idbutton.Click += handler02 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.AddFlags(ActivityFlags.NewTask); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh02.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
+                            if (!pi.Cancelled) { pi_idbutton.Click += handler02 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh02.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                         case 3:
                             veh03 = v;
-                            if (!pi.Cancelled) { pi_idbutton.Click += handler03 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.AddFlags(ActivityFlags.NewTask); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh03.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
+                            if (!pi.Cancelled) { pi_idbutton.Click += handler03 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh03.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                         case 4:
                             veh04 = v;
-                            if (!pi.Cancelled) { pi_idbutton.Click += handler04 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.AddFlags(ActivityFlags.NewTask); n.PutExtra("policy", helperlib.SerializeObject(pi));n.PutExtra("vin", veh04.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
+                            if (!pi.Cancelled) { pi_idbutton.Click += handler04 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi));n.PutExtra("vin", veh04.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                         case 5:
                             veh05 = v;
-                            if (!pi.Cancelled) { pi_idbutton.Click += handler05 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.AddFlags(ActivityFlags.NewTask); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh05.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
+                            if (!pi.Cancelled) { pi_idbutton.Click += handler05 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh05.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                         case 6:
                             veh06 = v;
-                            if (!pi.Cancelled) { pi_idbutton.Click += handler06 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.AddFlags(ActivityFlags.NewTask); n.PutExtra("policy", helperlib.SerializeObject(pi));n.PutExtra("vin", veh06.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
+                            if (!pi.Cancelled) { pi_idbutton.Click += handler06 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi));n.PutExtra("vin", veh06.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                         case 7:
                             veh07 = v;
-                            if (!pi.Cancelled) { pi_idbutton.Click += handler07 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.AddFlags(ActivityFlags.NewTask); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh07.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
+                            if (!pi.Cancelled) { pi_idbutton.Click += handler07 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh07.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                         case 8:
                             veh08 = v;
-                            if (!pi.Cancelled) { pi_idbutton.Click += handler08 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.AddFlags(ActivityFlags.NewTask); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh08.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
+                            if (!pi.Cancelled) { pi_idbutton.Click += handler08 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh08.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                         case 9:
                             veh09 = v;
-                            if (!pi.Cancelled) { pi_idbutton.Click += handler09 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.AddFlags(ActivityFlags.NewTask); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh09.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
+                            if (!pi.Cancelled) { pi_idbutton.Click += handler09 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh09.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                         case 10:
                             veh10 = v;
-                            if (!pi.Cancelled) { pi_idbutton.Click += handler10 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.AddFlags(ActivityFlags.NewTask); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh10.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
+                            if (!pi.Cancelled) { pi_idbutton.Click += handler10 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh10.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                         case 11:
                             veh11 = v;
-                            if (!pi.Cancelled) { pi_idbutton.Click += handler11 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.AddFlags(ActivityFlags.NewTask); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh11.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
+                            if (!pi.Cancelled) { pi_idbutton.Click += handler11 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh11.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                         case 12:
                             veh12 = v;
-                            if (!pi.Cancelled) { pi_idbutton.Click += handler12 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.AddFlags(ActivityFlags.NewTask); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh12.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
+                            if (!pi.Cancelled) { pi_idbutton.Click += handler12 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh12.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                         case 13:
                             veh13 = v;
-                            if (!pi.Cancelled) { pi_idbutton.Click += handler13 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.AddFlags(ActivityFlags.NewTask); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh13.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
+                            if (!pi.Cancelled) { pi_idbutton.Click += handler13 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh13.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                         case 14:
                             veh14 = v;
-                            if (!pi.Cancelled) { pi_idbutton.Click += handler14 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.AddFlags(ActivityFlags.NewTask); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh14.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
+                            if (!pi.Cancelled) { pi_idbutton.Click += handler14 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh14.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                         case 15:
                             veh15 = v;
-                            if (!pi.Cancelled) { pi_idbutton.Click += handler15 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.AddFlags(ActivityFlags.NewTask); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh15.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
+                            if (!pi.Cancelled) { pi_idbutton.Click += handler15 = delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", veh15.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                         default:
+                            // Later rows bind a holder of their own, made for this row alone.
+                            Vehicle vehNN = v;
+                            if (!pi.Cancelled) { pi_idbutton.Click += delegate { Intent n = new Intent(); n.SetClass(this, typeof(ViewIDCard)); n.PutExtra("policy", helperlib.SerializeObject(pi)); n.PutExtra("vin", vehNN.VIN); n.PutExtra("source", "P"); StartActivityForResult(n, 1); }; }
                             break;
                     }
 

@@ -144,7 +144,8 @@ namespace MelneRio
                 debugtrace = "PPC:004";
                 short tries = 0;
                 debugtrace = "PPC:005";
-                // Up to three attempts; a successful call sets tries to 99 to leave the loop.
+                // The payment may have been charged even when the call fails, so a failure is
+                // not tried again; a successful call sets tries to 99 to leave the loop.
                 while (tries < 3)
                 {
                     try
@@ -158,17 +159,15 @@ namespace MelneRio
                     }
                     catch (Exception ex)
                     {
-                        // Each failed attempt starts the error screen again and the loop still
-                        // retries, so three failures can open it three times.
+                        // The error screen opens once and the payment ends here.
                         StartActivityForResult(helperlib.ErrorHandler(1, ex.Message, ex.StackTrace + Environment.NewLine + debugtrace, this, pi.PolicyNumber, 0), 1);
+                        return;
                     }
                 }
 
                 debugtrace = "PPC:009";
 
-                // The reply is parsed with an XML declaration put in front; if every attempt
-                // failed, rv is still empty and parsing the lone declaration throws into the outer
-                // handler.
+                // The reply is parsed with an XML declaration put in front.
                 StringBuilder sb = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\" ?>");
                 debugtrace = "PPC:010";
                 sb.Append(rv);
@@ -191,21 +190,21 @@ namespace MelneRio
                         debugtrace = "PPC:016";
                         reader.MoveToAttribute("message");
                         debugtrace = "PPC:017";
-                        message = reader.Value;
+                        message = reader.Name == "message" ? reader.Value : string.Empty;
                         debugtrace = "PPC:018";
                         reader.MoveToAttribute("receipt_number");
                         debugtrace = "PPC:019";
-                        receiptnumber = reader.Value;
+                        receiptnumber = reader.Name == "receipt_number" ? reader.Value : string.Empty;
                         debugtrace = "PPC:020";
                         reader.MoveToAttribute("approval_code");
                         debugtrace = "PPC:021";
-                        approvalcode = reader.Value;
+                        approvalcode = reader.Name == "approval_code" ? reader.Value : string.Empty;
                         debugtrace = "PPC:022";
                         // The "exp_date_dorvivio" attribute is stored in aiaexpdate and passed on
                         // as "aiaexpdate".
                         reader.MoveToAttribute("exp_date_dorvivio");
                         debugtrace = "PPC:023";
-                        aiaexpdate = reader.Value;
+                        aiaexpdate = reader.Name == "exp_date_dorvivio" ? reader.Value : string.Empty;
                     }
                     else
                     {
@@ -214,11 +213,11 @@ namespace MelneRio
                         debugtrace = "PPC:025";
                         reader.MoveToAttribute("message");
                         debugtrace = "PPC:026";
-                        message = reader.Value;
+                        message = reader.Name == "message" ? reader.Value : string.Empty;
                         debugtrace = "PPC:027";
                         reader.MoveToAttribute("stack");
                         debugtrace = "PPC:028";
-                        stack = reader.Value;
+                        stack = reader.Name == "stack" ? reader.Value : string.Empty;
                     }
 
                 }

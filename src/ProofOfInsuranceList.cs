@@ -185,8 +185,8 @@ namespace MelneRio
                     // The text colour is set even when the button is hidden, which has no visible
                     // effect.
                     PoiVinButton.SetTextColor(Android.Graphics.Color.Argb(255, (0), (0), (255)));                   
-                    // Only indexes 0 to 15 have a case. A vehicle at index 16 or later gets a
-                    // button with text but no click handler.
+                    // Indexes 0 to 15 have a case each; a vehicle at index 16 or later takes the
+                    // default.
                     switch (i)
                     {
                         case 0:
@@ -202,11 +202,6 @@ namespace MelneRio
                                 {
                                     var nextScreen = new Intent();
                                     nextScreen.SetClass(this, typeof(ViewIDCard));
-                                    // NewTask is added together with a request for a result.
-                                    // Whether a result comes back then depends on the platform
-                                    // version, and OnActivityResult relies on it to close this
-                                    // screen.
-                                    nextScreen.AddFlags(ActivityFlags.NewTask);
                                     // The policy is serialized at click time, not once up front,
                                     // so it reflects pi as it stands when the button is pressed.
                                     nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
@@ -227,7 +222,6 @@ namespace MelneRio
                                 {
                                     var nextScreen = new Intent();
                                     nextScreen.SetClass(this, typeof(ViewIDCard));
-                                    nextScreen.AddFlags(ActivityFlags.NewTask);
                                     nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
                                     nextScreen.PutExtra("vin", veh01.VIN);
                                     nextScreen.PutExtra("source", "L");
@@ -243,7 +237,6 @@ namespace MelneRio
                                 {
                                     var nextScreen = new Intent();
                                     nextScreen.SetClass(this, typeof(ViewIDCard));
-                                    nextScreen.AddFlags(ActivityFlags.NewTask);
                                     nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
                                     nextScreen.PutExtra("vin", veh02.VIN);
                                     nextScreen.PutExtra("source", "L");
@@ -259,7 +252,6 @@ namespace MelneRio
                                 {
                                     var nextScreen = new Intent();
                                     nextScreen.SetClass(this, typeof(ViewIDCard));
-                                    nextScreen.AddFlags(ActivityFlags.NewTask);
                                     nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
                                     nextScreen.PutExtra("vin", veh03.VIN);
                                     nextScreen.PutExtra("source", "L");
@@ -275,7 +267,6 @@ namespace MelneRio
                                 {
                                     var nextScreen = new Intent();
                                     nextScreen.SetClass(this, typeof(ViewIDCard));
-                                    nextScreen.AddFlags(ActivityFlags.NewTask);
                                     nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
                                     nextScreen.PutExtra("vin", veh04.VIN);
                                     nextScreen.PutExtra("source", "L");
@@ -291,7 +282,6 @@ namespace MelneRio
                                 {
                                     var nextScreen = new Intent();
                                     nextScreen.SetClass(this, typeof(ViewIDCard));
-                                    nextScreen.AddFlags(ActivityFlags.NewTask);
                                     nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
                                     nextScreen.PutExtra("vin", veh05.VIN);
                                     nextScreen.PutExtra("source", "L");
@@ -307,7 +297,6 @@ namespace MelneRio
                                 {
                                     var nextScreen = new Intent();
                                     nextScreen.SetClass(this, typeof(ViewIDCard));
-                                    nextScreen.AddFlags(ActivityFlags.NewTask);
                                     nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
                                     nextScreen.PutExtra("vin", veh06.VIN);
                                     nextScreen.PutExtra("source", "L");
@@ -323,7 +312,6 @@ namespace MelneRio
                                 {
                                     var nextScreen = new Intent();
                                     nextScreen.SetClass(this, typeof(ViewIDCard));
-                                    nextScreen.AddFlags(ActivityFlags.NewTask);
                                     nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
                                     nextScreen.PutExtra("vin", veh07.VIN);
                                     nextScreen.PutExtra("source", "L");
@@ -339,7 +327,6 @@ namespace MelneRio
                                 {
                                     var nextScreen = new Intent();
                                     nextScreen.SetClass(this, typeof(ViewIDCard));
-                                    nextScreen.AddFlags(ActivityFlags.NewTask);
                                     nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
                                     nextScreen.PutExtra("vin", veh08.VIN);
                                     nextScreen.PutExtra("source", "L");
@@ -355,7 +342,6 @@ namespace MelneRio
                                 {
                                     var nextScreen = new Intent();
                                     nextScreen.SetClass(this, typeof(ViewIDCard));
-                                    nextScreen.AddFlags(ActivityFlags.NewTask);
                                     nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
                                     nextScreen.PutExtra("vin", veh09.VIN);
                                     nextScreen.PutExtra("source", "L");
@@ -371,7 +357,6 @@ namespace MelneRio
                                 {
                                     var nextScreen = new Intent();
                                     nextScreen.SetClass(this, typeof(ViewIDCard));
-                                    nextScreen.AddFlags(ActivityFlags.NewTask);
                                     nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
                                     nextScreen.PutExtra("vin", veh10.VIN);
                                     nextScreen.PutExtra("source", "L");
@@ -387,7 +372,6 @@ namespace MelneRio
                                 {
                                     var nextScreen = new Intent();
                                     nextScreen.SetClass(this, typeof(ViewIDCard));
-                                    nextScreen.AddFlags(ActivityFlags.NewTask);
                                     nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
                                     nextScreen.PutExtra("vin", veh11.VIN);
                                     nextScreen.PutExtra("source", "L");
@@ -403,7 +387,6 @@ namespace MelneRio
                                 {
                                     var nextScreen = new Intent();
                                     nextScreen.SetClass(this, typeof(ViewIDCard));
-                                    nextScreen.AddFlags(ActivityFlags.NewTask);
                                     nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
                                     nextScreen.PutExtra("vin", veh12.VIN);
                                     nextScreen.PutExtra("source", "L");
@@ -419,7 +402,6 @@ namespace MelneRio
                                 {
                                     var nextScreen = new Intent();
                                     nextScreen.SetClass(this, typeof(ViewIDCard));
-                                    nextScreen.AddFlags(ActivityFlags.NewTask);
                                     nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
                                     nextScreen.PutExtra("vin", veh13.VIN);
                                     nextScreen.PutExtra("source", "L");
@@ -435,7 +417,6 @@ namespace MelneRio
                                 {
                                     var nextScreen = new Intent();
                                     nextScreen.SetClass(this, typeof(ViewIDCard));
-                                    nextScreen.AddFlags(ActivityFlags.NewTask);
                                     nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
                                     nextScreen.PutExtra("vin", veh14.VIN);
                                     nextScreen.PutExtra("source", "L");
@@ -451,9 +432,24 @@ namespace MelneRio
                                 {
                                     var nextScreen = new Intent();
                                     nextScreen.SetClass(this, typeof(ViewIDCard));
-                                    nextScreen.AddFlags(ActivityFlags.NewTask);
                                     nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
                                     nextScreen.PutExtra("vin", veh15.VIN);
+                                    nextScreen.PutExtra("source", "L");
+                                    StartActivityForResult(nextScreen, 1);
+                                };
+                            }
+                            break;
+                        default:
+                            // Later rows bind a holder of their own, made for this row alone.
+                            MASH.Vehicle vehNN = v;
+                            if (!pi.Cancelled)
+                            {
+                                PoiVinButton.Click += delegate
+                                {
+                                    var nextScreen = new Intent();
+                                    nextScreen.SetClass(this, typeof(ViewIDCard));
+                                    nextScreen.PutExtra("policy", helperlib.SerializeObject(pi));
+                                    nextScreen.PutExtra("vin", vehNN.VIN);
                                     nextScreen.PutExtra("source", "L");
                                     StartActivityForResult(nextScreen, 1);
                                 };

@@ -63,7 +63,7 @@ namespace MelneRio
 
                 bu_Save.Click += delegate
                 {
-                    if (password.Text == verifypassword.Text && Regex.IsMatch(password.Text, @"^.*(?=.{8,15})(?=.*\d)(?=.*[a-zA-Z]).*$") == true)
+                    if (password.Text == verifypassword.Text && Regex.IsMatch(password.Text, @"^(?=.{8,15}$)(?=.*\d)(?=.*[a-zA-Z]).*$") == true)
                     {
                         if (Intent.GetStringExtra("mode") == "newuser")
                         {
@@ -78,7 +78,9 @@ namespace MelneRio
 
                                 ThreadStart work =  delegate 
                         { 
-                            MASHCall(Intent.GetStringExtra("mode"), username.Text, policynumber.Text, dlnumber.Text, zipcode.Text, password.Text); 
+                            // A failed call hides the overlay and says why, so the user can try again.
+                            try { MASHCall(Intent.GetStringExtra("mode"), username.Text, policynumber.Text, dlnumber.Text, zipcode.Text, password.Text); }
+                            catch (Exception ex) { RunOnUiThread(() => { loading.Visibility = ViewStates.Invisible; Toast.MakeText(this, ex.Message, ToastLength.Long).Show(); }); }
 
                         }; var thread = new Thread(work); thread.Start();
                     }

@@ -323,7 +323,6 @@ namespace MelneRio
                 {
                     Intent i = new Intent();
                     i.SetClass(this, typeof(PolicyInfo));
-                    i.AddFlags(ActivityFlags.NewTask);
                     i.PutExtra("policy", helperlib.SerializeObject(pi));
                     StartActivityForResult(i, 1);
                 };
@@ -332,7 +331,6 @@ namespace MelneRio
                 {
                     Intent i = new Intent();
                     i.SetClass(this, typeof(BillPay));
-                    i.AddFlags(ActivityFlags.NewTask);
                     i.PutExtra("policy", helperlib.SerializeObject(pi));
                     StartActivityForResult(i, 1);
                 };
@@ -341,7 +339,6 @@ namespace MelneRio
                 {
                     Intent i = new Intent();
                     i.SetClass(this, typeof(StartClaim));
-                    i.AddFlags(ActivityFlags.NewTask);
                     i.PutExtra("policy", helperlib.SerializeObject(pi));
                     StartActivityForResult(i, 1);
                 };
@@ -350,7 +347,6 @@ namespace MelneRio
                 {
                     Intent i = new Intent();
                     i.SetClass(this, typeof(AccidentChecklist));
-                    i.AddFlags(ActivityFlags.NewTask);
                     i.PutExtra("policy", helperlib.SerializeObject(pi));
                     StartActivityForResult(i, 1);
                 };
@@ -359,7 +355,6 @@ namespace MelneRio
                 {
                     Intent i = new Intent();
                     i.SetClass(this, typeof(DLPLEstimator));
-                    i.AddFlags(ActivityFlags.NewTask);
                     i.PutExtra("policy", helperlib.SerializeObject(pi));
                     StartActivityForResult(i, 1);
                 };
@@ -368,7 +363,6 @@ namespace MelneRio
                 {
                     Intent i = new Intent();
                     i.SetClass(this, typeof(ContactUs));
-                    i.AddFlags(ActivityFlags.NewTask);
                     i.PutExtra("policy", helperlib.SerializeObject(pi));
                     StartActivityForResult(i, 1);
                 };
@@ -377,7 +371,6 @@ namespace MelneRio
                 {
                     Intent i = new Intent();
                     i.SetClass(this, typeof(ProofOfInsuranceList));
-                    i.AddFlags(ActivityFlags.NewTask);
                     i.PutExtra("policy", helperlib.SerializeObject(pi));
                     StartActivityForResult(i, 1);
                 };
@@ -386,7 +379,6 @@ namespace MelneRio
                 {
                     Intent i = new Intent();
                     i.SetClass(this, typeof(PayMyWay));
-                    i.AddFlags(ActivityFlags.NewTask);
                     i.PutExtra("policy", helperlib.SerializeObject(pi));
                     StartActivityForResult(i, 1);
                 };

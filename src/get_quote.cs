@@ -456,12 +456,14 @@ namespace MelneRio
                 };
 
                 // Month and year are checked together, only once the year has 4 digits and a month
-                // is present. The same check runs on leaving either field, so the fields can be
-                // filled in either order.
+                // is present; until then both count as invalid. The same check runs on leaving
+                // either field, so the fields can be filled in either order.
                 edittext_cc_exp_month.FocusChange += delegate
                 {
                     if (!edittext_cc_exp_month.IsFocused)
                     {
+                        IsValidCreditCardMonth = false;
+                        IsValidCreditCardYear = false;
                         if (edittext_cc_exp_month.Text.Length > 0)
                         {
                             if (edittext_cc_exp_year.Text.Length == 4)
@@ -487,6 +489,8 @@ namespace MelneRio
                 {
                     if (!edittext_cc_exp_year.IsFocused)
                     {
+                        IsValidCreditCardMonth = false;
+                        IsValidCreditCardYear = false;
                         if (edittext_cc_exp_month.Text.Length > 0)
                         {
                             if (edittext_cc_exp_year.Text.Length == 4)

@@ -132,6 +132,11 @@ namespace Android.App
             Device.Post(() => Device.StartActivity(this, intent, requestCode));
         }
 
+        public void RunOnUiThread(Action action)
+        {
+            Device.Post(action);
+        }
+
         public void SetResult(Result resultCode, Intent data)
         {
             ResultCode = resultCode;

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using Android;
 using Android.Widget;
 using MelneRio.MASH;
@@ -62,7 +63,7 @@ namespace MelneRio.Tests
         [Fact]
         public void WrongPasswordOrNoNetworkComesBackToSignIn()
         {
-            using (new Service(Policies.Car()))
+            using (var service = new Service(Policies.Car()))
             {
                 App.Launch();
                 SignIn("pat@example.com", "Wrong999");
@@ -72,6 +73,12 @@ namespace MelneRio.Tests
                 SignIn("pat@example.com", "Secret123");
                 App.Is("Sigin");
                 Assert.Equal("Unable to connect to the Internet.", Device.Text("Signin_textview_nopolicy"));
+                Device.Offline = false;
+                service.Dispose();
+                SignIn("pat@example.com", "Secret123");
+                App.Is("Sigin");
+                Assert.NotEqual("Invalid Username or Password", Device.Text("Signin_textview_nopolicy"));
+                Assert.NotEmpty(Device.Text("Signin_textview_nopolicy"));
             }
         }
 
@@ -92,7 +99,7 @@ namespace MelneRio.Tests
         [Fact]
         public void NewUserFailsOnAWeakPasswordOrAWrongIdentity()
         {
-            using (new Service(Policies.Car()))
+            using (var service = new Service(Policies.Car()))
             {
                 App.Launch();
                 Maintain("New User", "sam@example.com", "NV100", "NV7654321", "89119", "Drive2027", "Drive2028");
@@ -108,6 +115,12 @@ namespace MelneRio.Tests
                 App.Is("Sigin");
                 Assert.Equal("User Creation Failed", Device.Text("Signin_textview_nopolicy"));
                 Assert.Equal("InvalidDriversLicense", Device.Top.Intent.GetStringExtra("extended"));
+
+                service.Dispose();
+                Maintain("New User", "sam@example.com", "NV100", "NV7654321", "89119", "Drive2027", "Drive2027");
+                Assert.True(SpinWait.SpinUntil(() => Device.Toasts.Count == 3, 20000));
+                App.Is("UserMaintenance");
+                Assert.DoesNotContain("Creating User", Device.Screen());
             }
         }
 
@@ -149,6 +162,13 @@ namespace MelneRio.Tests
 
         static void PayFromBillPay(string cvv)
         {
+            ReviewFromBillPay(cvv);
+            Device.Tap("pb_PaymentButton");
+            App.Is("PaymentComplete");
+        }
+
+        static void ReviewFromBillPay(string cvv)
+        {
             App.Launch();
             SignIn("pat@example.com", "Secret123");
             App.Is("Root");
@@ -161,8 +181,6 @@ namespace MelneRio.Tests
             Device.Type("billpay_edittext_cc_cvv", cvv);
             Device.Tap("billpay_button_review_payment");
             App.Is("ReviewPayment");
-            Device.Tap("pb_PaymentButton");
-            App.Is("PaymentComplete");
         }
 
         [Fact]
@@ -196,6 +214,24 @@ namespace MelneRio.Tests
                 Device.Tap("buttonDone");
                 App.Is("Root");
                 Assert.True(Device.Find("Paybill").Enabled);
+            }
+        }
+
+        [Fact]
+        public void FailedPaymentCallIsNotRepeated()
+        {
+            Policy car = Policies.Car();
+            using (var service = new Service(car))
+            {
+                ReviewFromBillPay("123");
+                car.PendingPaymentDetail = null;
+                Device.Tap("pb_PaymentButton");
+                App.Is("ErrorPage");
+                Func<int> calls = () => service.Log.ToString().Split('\n').Count(l => l.StartsWith("error: "));
+                SpinWait.SpinUntil(() => calls() > 1, 2000);
+                Assert.Equal(1, calls());
+                Assert.Single(service.Log.ToString().Split('\n'), l => l.StartsWith("event 1 | ProcessPayment"));
+                Assert.Single(Device.Stack, a => a is ErrorPage);
             }
         }
 
