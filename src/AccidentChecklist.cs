@@ -90,7 +90,7 @@ namespace MelneRio
             }
             catch (Exception ex)
             {
-                StartActivityForResult(helperlib.ErrorHandler(1, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);
+                StartActivityForResult(helperlib.ErrorHandler((int)ErrorLevel.Mobile, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);
             }
         }
         #endregion

@@ -631,7 +631,7 @@ namespace MelneRio
             {
                 // Any setup failure opens the error screen with request code 1, which
                 // OnActivityResult handles.
-                StartActivityForResult(helperlib.ErrorHandler(1, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);
+                StartActivityForResult(helperlib.ErrorHandler((int)ErrorLevel.Mobile, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);
             }
         }
 

@@ -160,7 +160,7 @@ namespace MelneRio
             {
                 // Any failure, including the agency list call, leaves the partly built list and
                 // opens the error screen.
-                StartActivityForResult(helperlib.ErrorHandler(1, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);
+                StartActivityForResult(helperlib.ErrorHandler((int)ErrorLevel.Mobile, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);
             }
         }
     }

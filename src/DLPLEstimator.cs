@@ -110,7 +110,7 @@ namespace MelneRio
             {
                 // Any failure while setting up the screen, including a missing or bad "policy"
                 // extra, opens the error screen with request code 1.
-                StartActivityForResult(helperlib.ErrorHandler(1, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);
+                StartActivityForResult(helperlib.ErrorHandler((int)ErrorLevel.Mobile, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);
             }
 
         }

@@ -22,7 +22,7 @@ namespace MelneRio
     }
 
     /// <summary>
-    /// Level of an event sent to helperlib.ErrorHandler; the screens pass 1 for Mobile.
+    /// Level of an event sent to helperlib.ErrorHandler; the screens pass Mobile.
     /// </summary>
     public enum ErrorLevel
     {

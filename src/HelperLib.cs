@@ -399,7 +399,7 @@ namespace MelneRio
 				
 				// No band matched, for example a remainder of zero or less, or more than the
 				// 12-month total. NewExpDate was reset above, so it still holds the default date.
-				if (policydetail.NewExpDate == DateTime.Parse("1/1/0001"))
+				if (policydetail.NewExpDate == DateTime.MinValue)
 				{
 					policydetail.NewExpDate = DateTime.Now;
 					policydetail.NewExpDatePassedValidation = false;

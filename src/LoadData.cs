@@ -61,7 +61,7 @@ namespace MelneRio
             }
             catch (Exception ex)
             {
-                StartActivity(helperlib.ErrorHandler(1, ex.Message, ex.StackTrace, this));
+                StartActivity(helperlib.ErrorHandler((int)ErrorLevel.Mobile, ex.Message, ex.StackTrace, this));
             }
         }
 
@@ -142,7 +142,7 @@ namespace MelneRio
             }
             catch (Exception ex)
             {
-                StartActivity(helperlib.ErrorHandler(1, ex.Message, ex.StackTrace, this));
+                StartActivity(helperlib.ErrorHandler((int)ErrorLevel.Mobile, ex.Message, ex.StackTrace, this));
             }
         }
     }

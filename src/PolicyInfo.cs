@@ -373,7 +373,7 @@ namespace MelneRio
             catch (Exception ex)
             {
                 // call the default error handler, then restart
-                this.StartActivityForResult(helperlib.ErrorHandler(1, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);
+                this.StartActivityForResult(helperlib.ErrorHandler((int)ErrorLevel.Mobile, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);
             }
         }
 

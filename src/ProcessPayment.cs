@@ -125,7 +125,7 @@ namespace MelneRio
             }
             catch (System.Exception ex)
             {
-                StartActivityForResult(helperlib.ErrorHandler(1, ex.Message, ex.StackTrace + Environment.NewLine + debugtrace, this, pi.PolicyNumber, 0), 1);
+                StartActivityForResult(helperlib.ErrorHandler((int)ErrorLevel.Mobile, ex.Message, ex.StackTrace + Environment.NewLine + debugtrace, this, pi.PolicyNumber, 0), 1);
             }
         }
 
@@ -160,7 +160,7 @@ namespace MelneRio
                     catch (Exception ex)
                     {
                         // The error screen opens once and the payment ends here.
-                        StartActivityForResult(helperlib.ErrorHandler(1, ex.Message, ex.StackTrace + Environment.NewLine + debugtrace, this, pi.PolicyNumber, 0), 1);
+                        StartActivityForResult(helperlib.ErrorHandler((int)ErrorLevel.Mobile, ex.Message, ex.StackTrace + Environment.NewLine + debugtrace, this, pi.PolicyNumber, 0), 1);
                         return;
                     }
                 }
@@ -266,7 +266,7 @@ namespace MelneRio
             {
                 // Reached from the worker thread, so the error screen is started from outside the
                 // UI thread.
-                StartActivityForResult(helperlib.ErrorHandler(1, ex.Message, ex.StackTrace + Environment.NewLine + debugtrace, this, pi.PolicyNumber, 0), 1);
+                StartActivityForResult(helperlib.ErrorHandler((int)ErrorLevel.Mobile, ex.Message, ex.StackTrace + Environment.NewLine + debugtrace, this, pi.PolicyNumber, 0), 1);
             }
         }
     }

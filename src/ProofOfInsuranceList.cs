@@ -492,7 +492,7 @@ namespace MelneRio
                 // Any failure above, including bad policy data, opens the error screen with
                 // request code 1, so an Ok result from it also closes this screen. pi may still be
                 // the empty starting policy here.
-                StartActivityForResult(helperlib.ErrorHandler(1, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);           
+                StartActivityForResult(helperlib.ErrorHandler((int)ErrorLevel.Mobile, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);           
             }
         }
     }

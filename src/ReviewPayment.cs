@@ -112,7 +112,7 @@ namespace MelneRio
             catch( Exception ex)
             {
                 // Request code 1 ties the error screen's result to OnActivityResult above.
-                this.StartActivityForResult(helperlib.ErrorHandler(1, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);
+                this.StartActivityForResult(helperlib.ErrorHandler((int)ErrorLevel.Mobile, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);
             }
 
         }

@@ -104,7 +104,7 @@ namespace MelneRio
             } 
             catch (Exception ex)
             {
-                StartActivityForResult(helperlib.ErrorHandler(1, ex.Message, ex.StackTrace, this, "", 0), 1);
+                StartActivityForResult(helperlib.ErrorHandler((int)ErrorLevel.Mobile, ex.Message, ex.StackTrace, this, "", 0), 1);
             }
         }	
     }

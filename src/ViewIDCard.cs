@@ -68,7 +68,7 @@ namespace MelneRio
                 TextView tvDates = FindViewById<TextView>(Resource.Id.tvdates);
 
                 // A cancelled policy, or one under legal notice of cancellation, shows its cancel
-                // date as the end date. Policy type 0 shows the later of the active and
+                // date as the end date. A Cars policy shows the later of the active and
                 // pending-payment expiry dates, so 03/15 and 04/15 give 04/15. Any other type
                 // shows the active expiry date.
                 DateTime date = DateTime.Now;
@@ -78,7 +78,7 @@ namespace MelneRio
                     date = pi.CancelDate.Value;
                 else if (pi.LegalCancelNotice == LegalCancelNoticeStatus.LegalNoticeOfCancellation)
                     date = pi.CancelDate.Value;
-                else if (pi.d_policytype == 0)
+                else if (pi.d_policytype == PolicyType.Cars)
                 {
                     if (pi.ActiveExpDate > pi.PendingPaymentDetail.ExpDate)
                         date = pi.ActiveExpDate;
@@ -190,7 +190,7 @@ namespace MelneRio
             {
                 // The error screen is started with request code 1, so when it returns FirstUser
                 // this card closes as well.
-                StartActivityForResult(helperlib.ErrorHandler(1, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);
+                StartActivityForResult(helperlib.ErrorHandler((int)ErrorLevel.Mobile, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);
             }
         }
 
@@ -267,7 +267,7 @@ namespace MelneRio
                 Policynumber.Text = helperlib.GetPolicyNumberText(pi.PolicyNumber);
 
                 // The pay button is set in priority order. Automatic payments always disable it
-                // first. If a payment can be taken, a payment status of 0 disables it with a "No
+                // first. If a payment can be taken, an InForcePaid status disables it with a "No
                 // Payment Due" label. Otherwise it is greyed out and labelled either Cancelled or
                 // No Payment Due.
                 if (pi.IsEft == true)
@@ -278,7 +278,7 @@ namespace MelneRio
                 }
                 else if (pi.CanTakePayment == true)
                 {
-                    if (pi.d_paymentstatus == 0)
+                    if (pi.d_paymentstatus == PaymentStatus.InForcePaid)
                     {
                         Paybill.Text = "Pay Now (No Payment Due)";
                         Paybill.Enabled = false;
@@ -387,7 +387,7 @@ namespace MelneRio
             {
                 // The error screen uses request code 1, so returning FirstUser from it closes the
                 // menu.
-                StartActivityForResult(helperlib.ErrorHandler(1, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);
+                StartActivityForResult(helperlib.ErrorHandler((int)ErrorLevel.Mobile, ex.Message, ex.StackTrace, this, pi.PolicyNumber, 0), 1);
             }
         }
     }
