@@ -54,7 +54,6 @@ namespace MelneRio
 
         private void _payment_types_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
             switch (e.Position)
             {
                 case 0: //Monthly Installment
@@ -71,7 +70,7 @@ namespace MelneRio
                     // the installment spinner's current position.
                     payment_amount = monthly_premium_with_fees[spinner_select_installment.SelectedItemPosition];
                     edittext_pay_an_amount.Text = payment_amount.ToString();
-                    this.pay_thru_date = helperlib.GetPaymentThruDateByPaymentAmount(pi.PendingPaymentDetail, DateTime.Now, (int)payment_amount);
+                    this.pay_thru_date = helperlib.GetPaymentThruDateByPaymentAmount(pi.PendingPaymentDetail, DateTime.Now, payment_amount);
                     textview_new_expiration_date.Text = helperlib.GetNewExpirationDateText(pay_thru_date, pi.d_policytype);
                     break;
                 // Pay-an-amount mode keeps the current payment_amount. It changes only when the
@@ -105,10 +104,9 @@ namespace MelneRio
 
         void spinner_select_installment_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            Spinner spinner = (Spinner)sender;
             // Position indexes monthly_premium_with_fees, so the installment adapter must list at
             // most 12 items in the same order.
-            payment_amount = Convert.ToInt32(monthly_premium_with_fees[e.Position]);
+            payment_amount = monthly_premium_with_fees[e.Position];
             edittext_pay_an_amount.Text = payment_amount.ToString();
             pay_thru_date = helperlib.GetPaymentThruDateByPaymentAmount(pi.PendingPaymentDetail, DateTime.Now, payment_amount);
             textview_new_expiration_date.Text = helperlib.GetNewExpirationDateText(pay_thru_date, pi.d_policytype);
@@ -215,7 +213,7 @@ namespace MelneRio
                         // in pay-an-amount mode.
                         textview_pay_an_amount_minimum.Visibility = ViewStates.Invisible;
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
 
                     }
@@ -247,7 +245,7 @@ namespace MelneRio
                         button_review_payment.Visibility = ViewStates.Invisible;
                         textview_pay_an_amount_minimum.Visibility = ViewStates.Invisible;
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
 
                     }
@@ -261,8 +259,7 @@ namespace MelneRio
         /// </summary>
         private Boolean EnableReviewPayment()
         {
-            Boolean _isenabled;
-            _isenabled = (
+            Boolean _isenabled = (
                 IsValidPaymentAmount &&
                 IsValidCreditCardYear &&
                 IsValidCreditCardMonth &&
@@ -320,7 +317,7 @@ namespace MelneRio
             // The screen opens in monthly-instalment mode at position 0, so the starting amount
             // and through-date are the first instalment's.
             payment_amount = monthly_premium_with_fees[0];
-            this.pay_thru_date = helperlib.GetPaymentThruDateByPaymentAmount(pi.PendingPaymentDetail, DateTime.Now, (int)payment_amount);
+            this.pay_thru_date = helperlib.GetPaymentThruDateByPaymentAmount(pi.PendingPaymentDetail, DateTime.Now, payment_amount);
 
             spinner_select_pay_my_way = FindViewById<Spinner>(Resource.Id.billpay_spinner_select_pay_my_way);
             textview_select_installment_header = FindViewById<TextView>(Resource.Id.billpay_textview_select_installment_header);
@@ -363,7 +360,7 @@ namespace MelneRio
                                 // full-term maximum. Outside that range the field reverts to the
                                 // last accepted payment_amount, so payment_amount only holds a
                                 // value that passed this check.
-                                if (_tmpenteredamount < (decimal)pi.PendingPaymentDetail.MinimumPayment || _tmpenteredamount > pi.PendingPaymentDetail.PremiumFullTermWithFees[11])
+                                if (_tmpenteredamount < pi.PendingPaymentDetail.MinimumPayment || _tmpenteredamount > pi.PendingPaymentDetail.PremiumFullTermWithFees[11])
                                 {
                                     edittext_pay_an_amount.Text = payment_amount.ToString();
                                 }
@@ -373,7 +370,7 @@ namespace MelneRio
                                     edittext_pay_an_amount.Text = payment_amount.ToString();
                                 }
                             }
-                            catch (Exception ex)
+                            catch (Exception)
                             {
                                 edittext_pay_an_amount.Text = payment_amount.ToString();
                             }

@@ -300,14 +300,13 @@ namespace MelneRio
 		{
 			// Example: a payment of 250 with a late fee of 20, a zero expense fee and nothing
 			// outstanding leaves 230 for premium.
-			decimal tmpint = (decimal)(paymentamount - policydetail.LateFee) - policydetail.ExpenseFee 
+			decimal tmpint = paymentamount - policydetail.LateFee - policydetail.ExpenseFee 
 				- policydetail.Current_Mchg_Outstanding - policydetail.Current_Outstanding_Amount;
 			
 			if (policydetail.IsPaymentDue)
 			{
 				policydetail.NewExpDate = new DateTime();
-				DateTime ExpDateMonthEnd;
-				ExpDateMonthEnd = new DateTime();
+				DateTime ExpDateMonthEnd = new DateTime();
 				DateTime[] MonthEnd = new DateTime[13];
 				DateTime[] MonthStart = new DateTime[13];
 				decimal[] MonthPremiumAmount = new decimal[13];
@@ -359,7 +358,7 @@ namespace MelneRio
 				// The band test below treats PremiumFullTerm as ascending running totals for 1 to
 				// 12 months, with index 0 set to zero as the lower bound of month 1.
 				for (int i = 1;i <= 12; i++)
-					MonthPremiumAmount[i] = (decimal)policydetail.PremiumFullTerm[i - 1];
+					MonthPremiumAmount[i] = policydetail.PremiumFullTerm[i - 1];
 				
 				//#########################################################################################
 				//# Evaluate each month and see if the amount specified is paid or partial paid for
@@ -379,13 +378,12 @@ namespace MelneRio
 						//# be different lengths.  We take the full term premium and divide it by the number of days
 						//# that the payment will cover (i) and get daily amount
 						//#########################################################################################
-						TimeSpan ts;
-						// The daily rate spreads the running total over all days from the base to
+												// The daily rate spreads the running total over all days from the base to
 						// the end of month i. Example: base Jan 31 23:59:59 and month 1 total 270
 						// give Feb 28 minus Feb 1, which is 27 days, so 10 per day. A remainder of
 						// 200 then leaves 70 / 10 = 7 days uncovered, and the new expiry is Feb 21
 						// 23:59:59.
-						ts = MonthEnd[i] - ExpDateMonthEnd.AddDays(1);
+						TimeSpan ts = MonthEnd[i] - ExpDateMonthEnd.AddDays(1);
 						long MonthCount = Math.Abs(ts.Days);
 						decimal DailyPremiumAmunt = MonthPremiumAmount[i] / MonthCount;
 
@@ -428,10 +426,8 @@ namespace MelneRio
 		public static decimal GetPaymentAmountBasedOnPayThruDate(PendingPaymentDetails policy, DateTime PayThruDate) 
 		{
 			DateTime filteredDate = PayThruDate;
-			DateTime ExpDateMonthEnd;
-			ExpDateMonthEnd = new DateTime();
-			DateTime tmpDate = DateTime.Now;
-			tmpDate = FixDateForTimeZone(tmpDate, policy.State);
+			DateTime ExpDateMonthEnd = new DateTime();
+			DateTime tmpDate = FixDateForTimeZone(DateTime.Now, policy.State);
 			
 			//#########################################################################################
 			//# If the policy is Due to pay and IsOnProbation (not used) means something is overdue
@@ -480,7 +476,7 @@ namespace MelneRio
 			//#########################################################################################
 			MonthPremiumAmount[0] = 0;
 			for (short i = 1;i <= 12; i++)
-				MonthPremiumAmount[i] = (decimal)policy.PremiumFullTerm[i - 1];
+				MonthPremiumAmount[i] = policy.PremiumFullTerm[i - 1];
 			
 			//#########################################################################################
 			//# Evaluate each month and see if the amount specified is paid or partial paid for
@@ -501,11 +497,10 @@ namespace MelneRio
 					//# be different lengths.  We take the full term premium and divide it by the number of days
 					//# that the payment will cover (i) and get daily amount
 					//#########################################################################################
-					TimeSpan ts;
-					// Example: base Jan 31 23:59:59, pay-through Feb 21 00:00 and a total of 270
+										// Example: base Jan 31 23:59:59, pay-through Feb 21 00:00 and a total of 270
 					// over 27 days give 7 whole days uncovered, 70 rounded to a whole amount, so
 					// 200 is due.
-					ts = MonthEnd[i] - filteredDate;
+					TimeSpan ts = MonthEnd[i] - filteredDate;
 					long DaysCoveredByThisPayment = Math.Abs(ts.Days);
 					
 					ts = MonthEnd[i] - ExpDateMonthEnd.AddDays(1);
@@ -515,13 +510,12 @@ namespace MelneRio
 					//#########################################################################################
 					//# DueAmount is the calculated amount that the payment will cover
 					//#########################################################################################
-					var foo2 = (int)Math.Round(DailyPremiumAmunt * DaysCoveredByThisPayment);
-					DueAmount = MonthPremiumAmount[i] - foo2;
+					DueAmount = MonthPremiumAmount[i] - (int)Math.Round(DailyPremiumAmunt * DaysCoveredByThisPayment);
 					i = 12;
 				}
 			}
 			
-			DueAmount = DueAmount + (decimal)policy.LateFee + policy.ExpenseFee + policy.Current_Mchg_Outstanding + policy.Current_Outstanding_Amount;
+			DueAmount = DueAmount + policy.LateFee + policy.ExpenseFee + policy.Current_Mchg_Outstanding + policy.Current_Outstanding_Amount;
 
 			if (DueAmount < 0) DueAmount = 0;
 			
@@ -658,12 +652,12 @@ namespace MelneRio
 		public static string GetPaymentAmountText(int amount)
 		{
 			// "c" formats with the current culture's currency symbol and decimals.
-			return "Your payment amount will be " + ((int) amount).ToString("c");
+			return "Your payment amount will be " + amount.ToString("c");
 		}
 
 		public static string GetReviewPaymentAmountText(int amount)
 		{
-			return "Payment Amount: " + ((int) amount).ToString("c");
+			return "Payment Amount: " + amount.ToString("c");
 		}
 
 		public static string GetReviewPaidThroughDate(DateTime paythrudate)
@@ -1045,8 +1039,8 @@ namespace MelneRio
 			//################################################################################################
 			//# Retrieve Mobile Device Information
 			//################################################################################################
-			string devicetype = Android.OS.Build.Manufacturer.ToString() + " - " + Android.OS.Build.Model.ToString();
-			var osversion = Android.OS.Build.VERSION.Release.ToString();
+			string devicetype = Android.OS.Build.Manufacturer + " - " + Android.OS.Build.Model;
+			var osversion = Android.OS.Build.VERSION.Release;
 			string uname = string.Empty;
 			string pass = string.Empty;
 			

@@ -98,7 +98,7 @@ namespace MelneRio
                     if (i == 0)
                     {
                         LinearLayout BarA = FindViewById<LinearLayout>(Resource.Id.title_bar);
-                        BarA.SetBackgroundColor(Android.Graphics.Color.Argb(255, (0), (0), (204)));
+                        BarA.SetBackgroundColor(Android.Graphics.Color.Argb(255, 0, 0, 204));
                         
                         TextView IdCardTitle = new TextView(this);
                         // MotorcycleCount is checked apart from Vehicles, so a policy with both
@@ -111,8 +111,8 @@ namespace MelneRio
                         {
                             IdCardTitle.Text = "Vehicles";
                         }
-                        IdCardTitle.SetTextColor(Android.Graphics.Color.Argb(255, (255), (255), (255)));
-                        IdCardTitle.SetBackgroundColor(Android.Graphics.Color.Argb(255, (0), (0), (204)));
+                        IdCardTitle.SetTextColor(Android.Graphics.Color.Argb(255, 255, 255, 255));
+                        IdCardTitle.SetBackgroundColor(Android.Graphics.Color.Argb(255, 0, 0, 204));
                         BarA.AddView(IdCardTitle);
                     }
 
@@ -184,7 +184,7 @@ namespace MelneRio
                     }
                     // The text colour is set even when the button is hidden, which has no visible
                     // effect.
-                    PoiVinButton.SetTextColor(Android.Graphics.Color.Argb(255, (0), (0), (255)));                   
+                    PoiVinButton.SetTextColor(Android.Graphics.Color.Argb(255, 0, 0, 255));                   
                     // Indexes 0 to 15 have a case each; a vehicle at index 16 or later takes the
                     // default.
                     switch (i)
@@ -477,12 +477,12 @@ namespace MelneRio
                     if (pi.MotorcycleCount > 0)
                     {
                         LinearLayout BarA = FindViewById<LinearLayout>(Resource.Id.title_bar);
-                        BarA.SetBackgroundColor(Android.Graphics.Color.Argb(255, (0), (0), (204)));
+                        BarA.SetBackgroundColor(Android.Graphics.Color.Argb(255, 0, 0, 204));
 
                         TextView IdCardTitle = new TextView(this);
                         IdCardTitle.Text = "ID Cards are only available for autos";
-                        IdCardTitle.SetTextColor(Android.Graphics.Color.Argb(255, (255), (255), (255)));
-                        IdCardTitle.SetBackgroundColor(Android.Graphics.Color.Argb(255, (0), (0), (204)));
+                        IdCardTitle.SetTextColor(Android.Graphics.Color.Argb(255, 255, 255, 255));
+                        IdCardTitle.SetBackgroundColor(Android.Graphics.Color.Argb(255, 0, 0, 204));
                         BarA.AddView(IdCardTitle);
                     }
                 }

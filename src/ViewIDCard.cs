@@ -49,7 +49,7 @@ namespace MelneRio
 
                 SetContentView(Resource.Layout.viewidcard);
                 // Every field shown on the card comes from this deserialized copy of the policy.
-                pi = ((Policy)helperlib.DeserializeObject(Intent.GetStringExtra("policy"), pi.GetType()));
+                pi = (Policy)helperlib.DeserializeObject(Intent.GetStringExtra("policy"), pi.GetType());
 
                 Vehicle vehicle = new Vehicle();
                 String vin = Intent.GetStringExtra("vin");
@@ -208,7 +208,7 @@ namespace MelneRio
         {
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.paymyway);
-            pi = ((Policy)helperlib.DeserializeObject(Intent.GetStringExtra("policy"), pi.GetType()));
+            pi = (Policy)helperlib.DeserializeObject(Intent.GetStringExtra("policy"), pi.GetType());
 
         }
     }
@@ -242,7 +242,7 @@ namespace MelneRio
 
             try
             {
-                pi = ((Policy)helperlib.DeserializeObject(Intent.GetStringExtra("policy"), pi.GetType()));
+                pi = (Policy)helperlib.DeserializeObject(Intent.GetStringExtra("policy"), pi.GetType());
                 
                 TextView Primaryinsured = FindViewById<TextView>(Resource.Id.insuredname);
                 TextView Policynumber = FindViewById<TextView>(Resource.Id.policynumber);

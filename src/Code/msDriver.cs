@@ -72,9 +72,7 @@ namespace MelneRio.Code
 
         public bool Load(int DriverID)
         {
-            bool success = false;
-
-            return success;
+            return false;
         }
 
         /// <summary>
@@ -82,9 +80,7 @@ namespace MelneRio.Code
         /// </summary>
         public bool Save()
         {
-            bool success = false;
-
-            return success;
+            return false;
         }
         #endregion
     }

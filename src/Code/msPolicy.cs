@@ -239,23 +239,23 @@ namespace MelneRio.Code
 
                 while (reader.Read())
                 {
-                    PolicyID = ((int)reader["PolicyID"]);
-                    DisplayValue = ((string)reader["DisplayValue"]);
-                    PolicyNumber = ((string)reader["PolicyNumber"]);
+                    PolicyID = (int)reader["PolicyID"];
+                    DisplayValue = (string)reader["DisplayValue"];
+                    PolicyNumber = (string)reader["PolicyNumber"];
                     // Dates are stored as text and parsed with DateTime.Parse under the current
                     // culture. Changing the stored format affects every parse here.
                     EffDate = DateTime.Parse((string)reader["EffDate"]);
                     ExpDate = DateTime.Parse((string)reader["ExpDate"]);
                     // Each cast assumes the column holds exactly that CLR type. Any other type
                     // throws InvalidCastException.
-                    PolicyStatusID = ((PolicyStatus)reader["StatusID"]);
-                    IsEFT = ((bool)reader["IsEFT"]);
-                    PaymentAmount = ((int)reader["PaymentAmount"]);
-                    PaidInFullAmount = ((int)reader["PaidInFullAmount"]);
+                    PolicyStatusID = (PolicyStatus)reader["StatusID"];
+                    IsEFT = (bool)reader["IsEFT"];
+                    PaymentAmount = (int)reader["PaymentAmount"];
+                    PaidInFullAmount = (int)reader["PaidInFullAmount"];
                     LastUpdateDateTime = DateTime.Parse((string)reader["LastUpdateDateTimeString"]);
-                    HomeTimeZone = ((decimal)reader["HomeTimeZone"]);
-                    d_policy_id = ((int)reader["d_policy_id"]);
-                    d_policyimage_num = ((int)reader["d_policyimage_num"]);
+                    HomeTimeZone = (decimal)reader["HomeTimeZone"];
+                    d_policy_id = (int)reader["d_policy_id"];
+                    d_policyimage_num = (int)reader["d_policyimage_num"];
                     b = true;
                 }
 
@@ -266,25 +266,19 @@ namespace MelneRio.Code
 
         public bool LoadFromLocalDatabase(int PolicyID)
         {
-            Boolean b = false;
-
-            return b;
+            return false;
         }
 
 
         public bool LoadFromWebService(String username, String password)
         {
-            Boolean b = false;
-
-            return b;
+            return false;
         }
 
 
         public bool SaveToLocalDatabase()
         {
-            Boolean b = false;
-
-            return b;
+            return false;
         }
 
     }

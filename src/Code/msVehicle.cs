@@ -42,20 +42,17 @@ namespace MelneRio.Code
 
         public bool Load()
         {
-            bool o = false;
-            return o;
+            return false;
         }
 
         public bool Load(int VehicleID)
         {
-            bool o = false;
-            return o;
+            return false;
         }
 
         public bool Save()
         {
-            bool o = false;
-            return o;
+            return false;
         }
     }
 }
