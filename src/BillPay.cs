@@ -585,12 +585,12 @@ namespace MelneRio
                         spinner_select_pay_my_way.Adapter = _pay_adapter;
 
                         spinner_select_installment.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spinner_select_installment_ItemSelected);
-                        ArrayAdapter _instslmntadapter = new ArrayAdapter(this, Android.Resource.Layout.SimpleSpinnerItem);
-                        foreach (String _instslmntitem in helperlib.GetInstallmentItemsText(pi))
-                            _instslmntadapter.Add(_instslmntitem);
+                        ArrayAdapter _installmentadapter = new ArrayAdapter(this, Android.Resource.Layout.SimpleSpinnerItem);
+                        foreach (String _installmentitem in helperlib.GetInstallmentItemsText(pi))
+                            _installmentadapter.Add(_installmentitem);
 
-                        _instslmntadapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-                        spinner_select_installment.Adapter = _instslmntadapter;
+                        _installmentadapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+                        spinner_select_installment.Adapter = _installmentadapter;
                         break;
 
                     case PaymentStatus.NotInforceExpired:
@@ -609,12 +609,12 @@ namespace MelneRio
                             spinner_select_pay_my_way.Adapter = _cpay_adapter;
 
                             spinner_select_installment.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spinner_select_installment_ItemSelected);
-                            ArrayAdapter _cinstslmntadapter = new ArrayAdapter(this, Android.Resource.Layout.SimpleSpinnerItem);
-                            foreach (String _cinstslmntitem in helperlib.GetInstallmentItemsText(pi))
-                                _cinstslmntadapter.Add(_cinstslmntitem);
+                            ArrayAdapter _cinstallmentadapter = new ArrayAdapter(this, Android.Resource.Layout.SimpleSpinnerItem);
+                            foreach (String _cinstallmentitem in helperlib.GetInstallmentItemsText(pi))
+                                _cinstallmentadapter.Add(_cinstallmentitem);
 
-                            _cinstslmntadapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
-                            spinner_select_installment.Adapter = _cinstslmntadapter;
+                            _cinstallmentadapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
+                            spinner_select_installment.Adapter = _cinstallmentadapter;
                         }
                         break;
 

@@ -82,7 +82,7 @@ public class CreditCard
         _cardNumber = string.Empty;
         int cardDigit = 0;
         int luhnValue = 0;
-        bool divideByTwo = false;
+        bool multiplyByTwo = false;
 
         Array.Reverse(cardDigitChars);
 
@@ -91,7 +91,7 @@ public class CreditCard
             // Handles only valid digits 0 thru 9
             cardDigit = Convert.ToInt32(cardDigitChar.ToString());
 
-            if (divideByTwo == true)
+            if (multiplyByTwo == true)
             {
                 cardDigit *= 2;
 
@@ -102,7 +102,7 @@ public class CreditCard
             }
 
             luhnValue += cardDigit;
-            divideByTwo = !divideByTwo;
+            multiplyByTwo = !multiplyByTwo;
         }
 
 

@@ -20,8 +20,8 @@ namespace MelneRio
 
            
 
-            Button bu_Save = FindViewById<Button>(Resource.Id.ErrorPage_Button_Continue);
-            bu_Save.Click += delegate
+            Button bu_Continue = FindViewById<Button>(Resource.Id.ErrorPage_Button_Continue);
+            bu_Continue.Click += delegate
             {
                 this.SetResult(Result.Ok, this.Intent);
                 this.Finish();

@@ -300,7 +300,7 @@ namespace MelneRio
 		{
 			// Example: a payment of 250 with a late fee of 20, a zero expense fee and nothing
 			// outstanding leaves 230 for premium.
-			decimal tmpint = paymentamount - policydetail.LateFee - policydetail.ExpenseFee 
+			decimal premiumpaid = paymentamount - policydetail.LateFee - policydetail.ExpenseFee 
 				- policydetail.Current_Mchg_Outstanding - policydetail.Current_Outstanding_Amount;
 			
 			if (policydetail.IsPaymentDue)
@@ -365,13 +365,13 @@ namespace MelneRio
 				//#########################################################################################
 				for (int i = 1;i <= 12; i++)
 				{
-					if (tmpint == MonthPremiumAmount[i])
+					if (premiumpaid == MonthPremiumAmount[i])
 					{
 						policydetail.NewExpDate = MonthEnd[i];
 						// Setting i to 12 ends the loop after the first matching band.
 						i = 12;
 					} 
-					else if (tmpint > MonthPremiumAmount[i - 1] & tmpint <= MonthPremiumAmount[i])
+					else if (premiumpaid > MonthPremiumAmount[i - 1] & premiumpaid <= MonthPremiumAmount[i])
 					{
 						//#########################################################################################
 						//# We have to determine the daily rate based upon the days in the policy term since the policies can 
@@ -385,11 +385,11 @@ namespace MelneRio
 						// 23:59:59.
 						TimeSpan ts = MonthEnd[i] - ExpDateMonthEnd.AddDays(1);
 						long MonthCount = Math.Abs(ts.Days);
-						decimal DailyPremiumAmunt = MonthPremiumAmount[i] / MonthCount;
+						decimal DailyPremiumAmount = MonthPremiumAmount[i] / MonthCount;
 
 						// decimal Math.Round rounds halves to even, so 2.5 uncovered days becomes
 						// 2.
-						int roundeddaystocover = (int)Math.Round((MonthPremiumAmount[i] - tmpint) / DailyPremiumAmunt);
+						int roundeddaystocover = (int)Math.Round((MonthPremiumAmount[i] - premiumpaid) / DailyPremiumAmount);
 						policydetail.NewExpDate = MonthEnd[i].AddDays(roundeddaystocover * -1);
 						i = 12;
 					}
@@ -505,12 +505,12 @@ namespace MelneRio
 					
 					ts = MonthEnd[i] - ExpDateMonthEnd.AddDays(1);
 					long MonthCount = Math.Abs(ts.Days);
-					decimal DailyPremiumAmunt = MonthPremiumAmount[i] / MonthCount;
+					decimal DailyPremiumAmount = MonthPremiumAmount[i] / MonthCount;
 
 					//#########################################################################################
 					//# DueAmount is the calculated amount that the payment will cover
 					//#########################################################################################
-					DueAmount = MonthPremiumAmount[i] - (int)Math.Round(DailyPremiumAmunt * DaysCoveredByThisPayment);
+					DueAmount = MonthPremiumAmount[i] - (int)Math.Round(DailyPremiumAmount * DaysCoveredByThisPayment);
 					i = 12;
 				}
 			}

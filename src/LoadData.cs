@@ -72,9 +72,9 @@ namespace MelneRio
                 ConnectivityManager cm = (ConnectivityManager)GetSystemService(ConnectivityService);
                 // The device counts as offline when there is no active network, or when the active
                 // network is unavailable or neither connected nor connecting.
-                bool b = (cm.ActiveNetworkInfo == null || (!cm.ActiveNetworkInfo.IsAvailable || !cm.ActiveNetworkInfo.IsConnectedOrConnecting)) ? false : true;
+                bool connected = !(cm.ActiveNetworkInfo == null || (!cm.ActiveNetworkInfo.IsAvailable || !cm.ActiveNetworkInfo.IsConnectedOrConnecting));
                
-                if (!b)
+                if (!connected)
                 {
                     Intent IError = new Intent();
                     IError.SetClass(this, typeof(Sigin));
@@ -87,24 +87,24 @@ namespace MelneRio
                 else
                 {
                     MASH.MASH m = new MASH.MASH();
-                    String decryptedUID = helperlib.EncryptStringAES(uid, "YOUR_AES_PASSPHRASE");
-                    String decryptedPWD = helperlib.EncryptStringAES(pwd, "YOUR_AES_PASSPHRASE");
+                    String encryptedUID = helperlib.EncryptStringAES(uid, "YOUR_AES_PASSPHRASE");
+                    String encryptedPWD = helperlib.EncryptStringAES(pwd, "YOUR_AES_PASSPHRASE");
 
                     Policy pl = new Policy();
-                    short x = 0;
+                    short tries = 0;
                     Boolean Success = false;
                     Exception error = null;
 
-                    // The service is tried up to three times. A success sets x to 99, which ends
-                    // the loop. An exception is kept so the next attempt can run.
-                    while (x < 3)
+                    // The service is tried up to three times. A success sets tries to 99, which
+                    // ends the loop. An exception is kept so the next attempt can run.
+                    while (tries < 3)
                     {
                         try
                         {
-                            x++;
-                            pl = m.LoadPolicyForUser(decryptedUID, decryptedPWD);
+                            tries++;
+                            pl = m.LoadPolicyForUser(encryptedUID, encryptedPWD);
                             Success = true;
-                            x = 99;
+                            tries = 99;
                         }
                         catch (Exception ex)
                         {
@@ -129,14 +129,14 @@ namespace MelneRio
                     {
                         // The home menu receives the loaded policy as a serialized extra under the
                         // name "policy".
-                        Intent Root = new Intent();
-                        Root.SetClass(this, typeof(Root));
-                        Root.AddFlags(ActivityFlags.NewTask);
-                        Root.PutExtra("policy", helperlib.SerializeObject(pl));
+                        Intent rootview = new Intent();
+                        rootview.SetClass(this, typeof(Root));
+                        rootview.AddFlags(ActivityFlags.NewTask);
+                        rootview.PutExtra("policy", helperlib.SerializeObject(pl));
 
                         m = null;
-                        StartActivity(Root);
-                        Root.Dispose();
+                        StartActivity(rootview);
+                        rootview.Dispose();
                     }
                 }
             }

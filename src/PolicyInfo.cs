@@ -343,15 +343,15 @@ namespace MelneRio
                     crowframe.Orientation = Android.Widget.Orientation.Horizontal;
                     crowframe.SetBackgroundColor(helperlib.RowBackgroundColor(rowcount));
 
-                    //name: vehtitle
-                    TextView pi_vehtitle = new TextView(this);
+                    //name: drivername
+                    TextView pi_drivername = new TextView(this);
                     // Throws if either name is null; the exception goes to the error handler and
                     // stops the rest of the screen being built.
-                    pi_vehtitle.Text = d.LastName.Trim() + ", " + d.FirstName.Trim();
-                    pi_vehtitle.SetTextColor(Android.Graphics.Color.Black);
-                    pi_vehtitle.SetPadding(0, 0, 5, 0);
-                    pi_vehtitle.SetBackgroundColor(helperlib.RowBackgroundColor(rowcount));
-                    crow.AddView(pi_vehtitle);
+                    pi_drivername.Text = d.LastName.Trim() + ", " + d.FirstName.Trim();
+                    pi_drivername.SetTextColor(Android.Graphics.Color.Black);
+                    pi_drivername.SetPadding(0, 0, 5, 0);
+                    pi_drivername.SetBackgroundColor(helperlib.RowBackgroundColor(rowcount));
+                    crow.AddView(pi_drivername);
 
                     // add row to the driver rows
                     

@@ -97,8 +97,8 @@ namespace MelneRio
                     // it appears once, and only when there is at least one vehicle.
                     if (i == 0)
                     {
-                        LinearLayout BarA = FindViewById<LinearLayout>(Resource.Id.title_bar);
-                        BarA.SetBackgroundColor(Android.Graphics.Color.Argb(255, 0, 0, 204));
+                        LinearLayout TitleBar = FindViewById<LinearLayout>(Resource.Id.title_bar);
+                        TitleBar.SetBackgroundColor(Android.Graphics.Color.Argb(255, 0, 0, 204));
                         
                         TextView IdCardTitle = new TextView(this);
                         // MotorcycleCount is checked apart from Vehicles, so a policy with both
@@ -113,28 +113,28 @@ namespace MelneRio
                         }
                         IdCardTitle.SetTextColor(Android.Graphics.Color.Argb(255, 255, 255, 255));
                         IdCardTitle.SetBackgroundColor(Android.Graphics.Color.Argb(255, 0, 0, 204));
-                        BarA.AddView(IdCardTitle);
+                        TitleBar.AddView(IdCardTitle);
                     }
 
-                    // Each row nests like this: vehR (horizontal) holds the button and then vehA.
-                    // vehA (vertical) holds vehL, which has year, make and model side by side, and
-                    // under it vehO, which has the VIN. So the button sits at the left of the two
-                    // text lines.
-                    LinearLayout vehA = new LinearLayout(this);
-                    vehA.Orientation = Orientation.Vertical;
+                    // Each row nests like this: vehRow (horizontal) holds the button and then
+                    // vehText. vehText (vertical) holds vehName, which has year, make and model side
+                    // by side, and under it vehVin, which has the VIN. So the button sits at the
+                    // left of the two text lines.
+                    LinearLayout vehText = new LinearLayout(this);
+                    vehText.Orientation = Orientation.Vertical;
                     // Every view in the row gets the same RowBackgroundColor(i), so the row shows
                     // one solid colour that depends on its position (i = 0 for the first row, 1
                     // for the second, and so on).
-                    vehA.SetBackgroundColor(helperlib.RowBackgroundColor(i));
-                    LinearLayout vehL = new LinearLayout(this);
-                    vehL.Orientation = Orientation.Horizontal;
-                    vehL.SetBackgroundColor(helperlib.RowBackgroundColor(i));
-                    LinearLayout vehO = new LinearLayout(this);
-                    vehO.Orientation = Orientation.Horizontal;
-                    vehO.SetBackgroundColor(helperlib.RowBackgroundColor(i));
-                    LinearLayout vehR = new LinearLayout(this);
-                    vehR.Orientation = Orientation.Horizontal;
-                    vehR.SetBackgroundColor(helperlib.RowBackgroundColor(i));
+                    vehText.SetBackgroundColor(helperlib.RowBackgroundColor(i));
+                    LinearLayout vehName = new LinearLayout(this);
+                    vehName.Orientation = Orientation.Horizontal;
+                    vehName.SetBackgroundColor(helperlib.RowBackgroundColor(i));
+                    LinearLayout vehVin = new LinearLayout(this);
+                    vehVin.Orientation = Orientation.Horizontal;
+                    vehVin.SetBackgroundColor(helperlib.RowBackgroundColor(i));
+                    LinearLayout vehRow = new LinearLayout(this);
+                    vehRow.Orientation = Orientation.Horizontal;
+                    vehRow.SetBackgroundColor(helperlib.RowBackgroundColor(i));
 
                     TextView VehicleYear = new TextView(this);
                     VehicleYear.Text = v.VehicleYear;
@@ -143,23 +143,23 @@ namespace MelneRio
                     // one line.
                     VehicleYear.SetPadding(0, 0, 5, 0);
                     VehicleYear.SetBackgroundColor(helperlib.RowBackgroundColor(i));
-                    vehL.AddView(VehicleYear);
+                    vehName.AddView(VehicleYear);
 
                     TextView VehicleMake = new TextView(this);
                     VehicleMake.Text = v.VehicleMake;
                     VehicleMake.SetTextColor(Android.Graphics.Color.Black);
                     VehicleMake.SetPadding(0, 0, 5, 0);
                     VehicleMake.SetBackgroundColor(helperlib.RowBackgroundColor(i));
-                    vehL.AddView(VehicleMake);
+                    vehName.AddView(VehicleMake);
 
                     TextView VehicleModel = new TextView(this);
                     VehicleModel.Text = v.VehicleModel;
                     VehicleModel.SetTextColor(Android.Graphics.Color.Black);
                     VehicleModel.SetPadding(0, 0, 5, 0);
                     VehicleModel.SetBackgroundColor(helperlib.RowBackgroundColor(i));
-                    vehL.AddView(VehicleModel);
+                    vehName.AddView(VehicleModel);
 
-                    vehA.AddView(vehL);
+                    vehText.AddView(vehName);
 
                     TextView VehicleVIN = new TextView(this);
                     // The leading spaces indent the VIN under the year, make and model line.
@@ -457,14 +457,14 @@ namespace MelneRio
                             break;
                     }
 
-                    // Order matters: the button is added to vehR before vehA, so the button comes
-                    // first on the left. vehO is filled before vehA takes it, so the VIN line sits
-                    // under the name line.
-                    vehR.AddView(PoiVinButton);
-                    vehO.AddView(VehicleVIN);
-                    vehA.AddView(vehO);
-                    vehR.AddView(vehA);
-                    vehicleList.AddView(vehR);
+                    // Order matters: the button is added to vehRow before vehText, so the button
+                    // comes first on the left. vehVin is filled before vehText takes it, so the VIN
+                    // line sits under the name line.
+                    vehRow.AddView(PoiVinButton);
+                    vehVin.AddView(VehicleVIN);
+                    vehText.AddView(vehVin);
+                    vehRow.AddView(vehText);
+                    vehicleList.AddView(vehRow);
                     // i counts the rows built. It picks the background colour, picks the switch
                     // case, and after the loop tells whether any vehicle was listed.
                     i += 1;
@@ -476,14 +476,14 @@ namespace MelneRio
                 {
                     if (pi.MotorcycleCount > 0)
                     {
-                        LinearLayout BarA = FindViewById<LinearLayout>(Resource.Id.title_bar);
-                        BarA.SetBackgroundColor(Android.Graphics.Color.Argb(255, 0, 0, 204));
+                        LinearLayout TitleBar = FindViewById<LinearLayout>(Resource.Id.title_bar);
+                        TitleBar.SetBackgroundColor(Android.Graphics.Color.Argb(255, 0, 0, 204));
 
                         TextView IdCardTitle = new TextView(this);
                         IdCardTitle.Text = "ID Cards are only available for autos";
                         IdCardTitle.SetTextColor(Android.Graphics.Color.Argb(255, 255, 255, 255));
                         IdCardTitle.SetBackgroundColor(Android.Graphics.Color.Argb(255, 0, 0, 204));
-                        BarA.AddView(IdCardTitle);
+                        TitleBar.AddView(IdCardTitle);
                     }
                 }
             }

@@ -119,22 +119,22 @@ namespace MelneRio
             string extended = string.Empty;
             if (mode == "newuser")
             {
-                MASH.CreateUserReturnValue responce =  m.CreateUser(uid, pn, dln, zip, pwd);
-                if (responce == MASH.CreateUserReturnValue.Success)
+                MASH.CreateUserReturnValue response =  m.CreateUser(uid, pn, dln, zip, pwd);
+                if (response == MASH.CreateUserReturnValue.Success)
                 {
                     message = "User Sucessfully Created";
                 }
                 else
                 {
                     message = "User Creation Failed";
-                    extended = responce.ToString();
+                    extended = response.ToString();
                 }   
 
             }
             else
             {
-                MASH.ResetPasswordReturnValue responce = m.ResetPassword(uid, pn, dln, zip, pwd);
-                if (responce == MASH.ResetPasswordReturnValue.SucessfulPasswordReset)
+                MASH.ResetPasswordReturnValue response = m.ResetPassword(uid, pn, dln, zip, pwd);
+                if (response == MASH.ResetPasswordReturnValue.SucessfulPasswordReset)
                 {
                     
                     message = "Password Reset";
@@ -142,7 +142,7 @@ namespace MelneRio
                 else
                 {
                     message = "Change Password Failed";
-                    extended = responce.ToString();
+                    extended = response.ToString();
                 }
             }
 

@@ -250,9 +250,9 @@ namespace MelneRio
                 Button Paybill = FindViewById<Button>(Resource.Id.Paybill);
                 Button Start = FindViewById<Button>(Resource.Id.Start);
                 Button Toaccident = FindViewById<Button>(Resource.Id.Toaccident);
-                Button DLPLEstimator = FindViewById<Button>(Resource.Id.DLPL);
+                Button DLPL = FindViewById<Button>(Resource.Id.DLPL);
                 Button Contactus = FindViewById<Button>(Resource.Id.Contactus);
-                Button PayMyWay = FindViewById<Button>(Resource.Id.Paymyway);
+                Button Paymyway = FindViewById<Button>(Resource.Id.Paymyway);
                 Button Proof = FindViewById<Button>(Resource.Id.Proof);
                 TextView tvCancel = FindViewById<TextView>(Resource.Id.nopayment);
 
@@ -313,8 +313,8 @@ namespace MelneRio
                 Toaccident.Typeface = tf;
                 Contactus.Typeface = tf;
                 Proof.Typeface = tf;
-                PayMyWay.Typeface = tf;
-                DLPLEstimator.Typeface = tf;
+                Paymyway.Typeface = tf;
+                DLPL.Typeface = tf;
 
 
                 // Every menu button passes the policy serialized again and uses request code 1, so
@@ -351,7 +351,7 @@ namespace MelneRio
                     StartActivityForResult(i, 1);
                 };
 
-                DLPLEstimator.Click += (object sender, EventArgs e) =>
+                DLPL.Click += (object sender, EventArgs e) =>
                 {
                     Intent i = new Intent();
                     i.SetClass(this, typeof(DLPLEstimator));
@@ -375,7 +375,7 @@ namespace MelneRio
                     StartActivityForResult(i, 1);
                 };
 
-                PayMyWay.Click += (object sender, EventArgs e) =>
+                Paymyway.Click += (object sender, EventArgs e) =>
                 {
                     Intent i = new Intent();
                     i.SetClass(this, typeof(PayMyWay));

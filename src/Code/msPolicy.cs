@@ -147,7 +147,7 @@ namespace MelneRio.Code
         /// <summary>
         /// Unique ID Primary Key assigned to the Agency from the MASH DataStore.tdAgencyMaster.d_Agency_id
         /// </summary>
-        public int d_agnecy_id
+        public int d_agency_id
         {
             get { return _d_agency_id; }
             set { _d_agency_id = value; }
@@ -220,7 +220,7 @@ namespace MelneRio.Code
             // Every row in Policy is read, and each one overwrites the properties, so when several
             // rows exist the last one read wins. With no rows, the properties keep their earlier
             // values.
-            Boolean b = false;
+            Boolean loaded = false;
             Mono.Data.Sqlite.SqliteConnection connection = helperlib.GetConnection();
 
             String selectSQLQuery = "SELECT PolicyID, DisplayValue, PolicyNumber, EffDate, ExpDate, StatusID, IsEFT, PaymentAmount, PaidInFullAmount, LastUpdateDateTimeString, HomeTimeZone, d_policy_id, d_policyimage_num FROM Policy";
@@ -256,11 +256,11 @@ namespace MelneRio.Code
                     HomeTimeZone = (decimal)reader["HomeTimeZone"];
                     d_policy_id = (int)reader["d_policy_id"];
                     d_policyimage_num = (int)reader["d_policyimage_num"];
-                    b = true;
+                    loaded = true;
                 }
 
             }
-            return b;
+            return loaded;
         }
 
 
