@@ -378,7 +378,7 @@ namespace MelneRio
 						//# be different lengths.  We take the full term premium and divide it by the number of days
 						//# that the payment will cover (i) and get daily amount
 						//#########################################################################################
-												// The daily rate spreads the running total over all days from the base to
+						// The daily rate spreads the running total over all days from the base to
 						// the end of month i. Example: base Jan 31 23:59:59 and month 1 total 270
 						// give Feb 28 minus Feb 1, which is 27 days, so 10 per day. A remainder of
 						// 200 then leaves 70 / 10 = 7 days uncovered, and the new expiry is Feb 21
@@ -497,7 +497,7 @@ namespace MelneRio
 					//# be different lengths.  We take the full term premium and divide it by the number of days
 					//# that the payment will cover (i) and get daily amount
 					//#########################################################################################
-										// Example: base Jan 31 23:59:59, pay-through Feb 21 00:00 and a total of 270
+					// Example: base Jan 31 23:59:59, pay-through Feb 21 00:00 and a total of 270
 					// over 27 days give 7 whole days uncovered, 70 rounded to a whole amount, so
 					// 200 is due.
 					TimeSpan ts = MonthEnd[i] - filteredDate;
